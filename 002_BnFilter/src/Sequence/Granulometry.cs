@@ -1,0 +1,37 @@
+using System.Drawing;
+using PelraTec;
+using BnFilter.Morpho;
+using BnFilter.Filter;
+
+namespace BnFilter.Sequence
+{
+    /// <summary>
+    /// Size distribution sequence: step k applies the operation with the element type at size k to
+    /// the source, giving max results of increasing size.
+    /// </summary>
+    public class Granulometry : SequenceBase
+    {
+        OpType _op;
+        StrelType _el;
+
+        public Granulometry(BnImage src, OpType op, StrelType el, int max)
+            : this(src, op, el, max, src.Rect)
+        {
+        }
+
+        public Granulometry(BnImage src, OpType op, StrelType el, int max, Rectangle rect)
+            : base(src, max, rect)
+		{
+            _op = op;
+            _el = el;
+        }
+
+        protected override void DoNextStep(BnImage dst, BnImage src, int step)
+        {
+            // The step number is used directly as the element size.
+            MolItem item    = new MolItem(_op, _el, step);
+            Morphology mor  = new Morphology(src, item.ToString(), this.Rect);
+            mor.Apply(dst);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+
+using Mitenix.Variables;
+using Mitenix.Functions;
+using Mitenix.Dlgs;
+
+namespace Mitenix
+{
+    // Interface for images
+    public interface IImage : IDisposable
+    {
+        // Indicates if I'm an empty image or not
+        bool IsEmpty
+        {
+            get;
+        }
+
+        // Description of image 
+        string Descripton
+        {
+            get;
+        }
+    }
+
+    // Type of execution
+    public enum ScriptMode 
+    { 
+        // Interpreter
+        Interactive = 0, 
+
+        // Compilation
+        Batch = 1, 
+    }
+}

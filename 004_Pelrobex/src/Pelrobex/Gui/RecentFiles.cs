@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using PelraTec;
+using System.IO;
+
+namespace Pelrobex.Gui
+{
+    #region Delegates and Arguments
+    /// <summary>
+    /// Lets a Click handler decide what happens to the clicked path. The default is Promote, which
+    /// moves it to the top of the list.
+    /// </summary>
+    public class RecentFileEventArgs : EventArgs
+    {
+        string      _path;
+        ItemStatus  _status;
+        internal  RecentFileEventArgs(string path)
+        {
+            _path = path;
+            _status = ItemStatus.Promote;
+        }
+        public string Path
+        {
+            get { return _path; }
+        }
+        public ItemStatus Status
+        {
+            get { return _status; }
+            set { _status = value; }
+        }
+        public enum ItemStatus { Keep, Promote, Remove }
+    }
+    public delegate void RecentFileEventHandler(object sender, RecentFileEventArgs e);
+	#endregion
+    /// <summary>
+    /// A menu of recently used paths backed by a most-recently-used Cache. The menu is rebuilt each
+    /// time the parent menu opens, using the same placement rules as WindowList.
+    /// </summary>
+    public class RecentFiles
+    {
+		bool					_popUp;
+        ToolStripMenuItem		_miParent;
+        ToolStripMenuItem		_miOrginal; // A menu item to show the list
+        ToolStripSeparator		_miSeparator; // The trailing separator to encapsulate the menu list
+        int						_indexOrginal; // For insert
+        //--
+        Cache<string>			_paths;
+        ToolStripMenuItem[]		_miItems; // The items displayed in the list
+        //--
+        public RecentFiles(ToolStripMenuItem miOrginal, int max, bool popUp)
+        {
+			_popUp = popUp;
+            // The Parent menu item, visible or not visible for pop-up menu
+            _miParent = miOrginal.OwnerItem as ToolStripMenuItem;
+            if (_miParent == null) throw new NullReferenceException("Recent Files cannot be created for menu item that has not parent");
+            // Now we look for the orginal index and separator if any
+            // The orginal menu item - the last but not alone one before the separator
+            _miOrginal = miOrginal;
+            if (_miOrginal == null) throw new NullReferenceException("miOrginal argument cannot be null");
+            _indexOrginal = _miParent.DropDownItems.IndexOf(_miOrginal);
+            if (_indexOrginal < 0) throw new NullReferenceException();
+            // Trying to find separator for the window list usage
+            int i = _miParent.DropDownItems.IndexOf(_miOrginal);
+            if ((i - 1) >= 0)
+            {
+                if ((i + 1) < _miParent.DropDownItems.Count)
+                {
+                    ToolStripSeparator m1 = _miParent.DropDownItems[i - 1] as ToolStripSeparator;
+                    ToolStripSeparator m2 = _miParent.DropDownItems[i + 1] as ToolStripSeparator;
+                    if (m1 != null && m2 != null) _miSeparator = m2;
+                }
+                else
+                {
+                    ToolStripSeparator m1 = _miParent.DropDownItems[i - 1] as ToolStripSeparator;
+                    if (m1 != null) _miSeparator = m1;
+                }
+            }
+            // Specific inititialzation
+            _paths = new Cache<string>(max);
+            // Event to handle setting form the parent menu
+            _miParent.DropDownOpening += new EventHandler(MenuItemParentDropDown);
+        }
+        public IEnumerable<string> Paths
+        {
+            get { return (IEnumerable<string>)_paths; }
+            // Setting the list keeps the order given, first entry on top, and cuts it at the
+            // capacity. Duplicate paths make Init throw.
+            set { _paths.Init(value); }
+        }
+        public int Count
+        {
+            get { return _paths.Count; }
+        }
+        public void AddPath(string path)
+        {
+            _paths.Add(path);
+        }
+        public void RemovePath(string path)
+        {
+            _paths.Remove(path);
+        }
+        void _RemoveMenuItems(ToolStripMenuItem miPopUp)
+        {
+            if (_miItems != null)
+            {
+                for (int i = 0; i < _miItems.Length; i++)
+                {
+                    miPopUp.DropDownItems.Remove(_miItems[i]);
+                    _miItems[i].Dispose();
+                }
+            }
+            _miItems = null;
+        }
+        void _GenerateMenuItems(ToolStripMenuItem miParent, int index)
+        {
+            // Empty recent paths...
+            if (_paths.Count == 0) return;
+            _miItems = new ToolStripMenuItem[_paths.Count];
+            int i=0;
+            string curdir = Directory.GetCurrentDirectory();
+            string md;
+            foreach(string path in _paths)
+            {
+                md=path;
+                // Paths in the current directory are shown by file name only; all other paths are
+                // shown in full.
+                if (Path.GetDirectoryName(path) == curdir) md = Path.GetFileName(path);
+                _miItems[i] = new ToolStripMenuItem(md);
+                _miItems[i].Click += new EventHandler(_miItem_Click);
+                // index is incremented after each insert, so the menu keeps the cache order, most
+                // recent on top.
+                miParent.DropDownItems.Insert(index, _miItems[i]);
+                index++;
+                i++;
+            }
+        }
+        #region Eventding...
+        void MenuItemParentDropDown(object sender, EventArgs e)
+        {
+            if (_popUp)
+            {
+                _miOrginal.Visible = true;
+                // Orginal menu item
+                _miOrginal.Enabled = _paths.Count > 0;
+                _RemoveMenuItems(_miOrginal);
+                _GenerateMenuItems(_miOrginal, 0);
+            }
+            else
+            {
+                _miOrginal.Visible = false;
+                if (_miSeparator != null)
+                    _miSeparator.Visible = _paths.Count > 0;
+                _RemoveMenuItems(_miParent);
+                _GenerateMenuItems(_miParent, _indexOrginal);
+            }
+        }
+        void _miItem_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < _miItems.Length; i++)
+                if (_miItems[i].Equals(sender))
+                {
+                    // Menu position i matches cache position i because the menu is rebuilt from
+                    // the cache each time it opens.
+                    string p = _paths.GetItemByIndex(i);
+                    RecentFileEventArgs args = new RecentFileEventArgs(p);
+                    OnClick(args);
+                    // The cache is changed after the handler runs, using the status the handler
+                    // set. Keep leaves it unchanged.
+                    if (args.Status == RecentFileEventArgs.ItemStatus.Promote)
+                        _paths.Add(p);
+                    else if (args.Status == RecentFileEventArgs.ItemStatus.Remove)
+                        _paths.Remove(p);
+                }
+        }
+        public event RecentFileEventHandler Click;
+        protected virtual void OnClick(RecentFileEventArgs e)
+        {
+            RecentFileEventHandler handler = Click;
+            if (handler != null) handler(this, e);
+        }
+        #endregion
+    }
+}
