@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using PelraTec.WinAPI;
+using Pelrobex.WinAPI;
 
 namespace BnFilter
 {

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 using Pelrobex.Draw;
-using PelraTec;
+using Pelrobex;
 
 namespace BnFilter
 {

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using PelraTec;
+using Pelrobex;
 
 using BnFilter;
 using BnFilter.Morpho;

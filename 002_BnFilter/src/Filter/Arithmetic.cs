@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using PelraTec;
+using Pelrobex;
 
 namespace BnFilter.Filter
 {

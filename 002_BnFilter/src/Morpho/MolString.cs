@@ -1,6 +1,6 @@
 using System;
 
-using PelraTec;
+using Pelrobex;
 
 namespace BnFilter.Morpho
 {

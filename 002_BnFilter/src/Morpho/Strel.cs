@@ -200,7 +200,7 @@ namespace BnFilter.Morpho
         /// Radius is the largest distance from the centre to any edge; for tx = 5 and cx = 1 that
         /// is 3.
         /// </summary>
-        public int  Radius          { get { return PelraTec.JMath.Max(_cx, _cy, _tx - _cx - 1, _ty - _cy - 1); } }
+        public int  Radius          { get { return Pelrobex.JMath.Max(_cx, _cy, _tx - _cx - 1, _ty - _cy - 1); } }
         public int[] Data           { get { return _element; } }
 
         public int this[int x, int y]

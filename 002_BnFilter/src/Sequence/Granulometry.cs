@@ -1,5 +1,5 @@
 using System.Drawing;
-using PelraTec;
+using Pelrobex;
 using BnFilter.Morpho;
 using BnFilter.Filter;
 

@@ -6,7 +6,7 @@ using Mitenix.Dlgs;
 using Mitenix.Tokens;
 using Mitenix.Functions;
 
-using PelraTec;
+using Pelrobex;
 
 namespace Mitenix.Commands
 {

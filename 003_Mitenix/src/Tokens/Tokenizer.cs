@@ -2,7 +2,7 @@ using System;
 
 using Mitenix.Error;
 using Mitenix.Tokens;
-using PelraTec;
+using Pelrobex;
 
 namespace Mitenix.Tokens
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace PelraTec
+namespace Pelrobex.Gen
 {
     /// <summary>
     /// This class implements a back-forward buffer.

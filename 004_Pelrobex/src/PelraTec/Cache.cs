@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PelraTec
+namespace Pelrobex.Gen
 {
     /// <summary>
     /// Generic Cache implementation (naive)

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace PelraTec
+namespace Pelrobex
 {
     /// <summary>
     /// Class <c>NameGenerator</c> runs queue numbers.

@@ -1,4 +1,4 @@
-namespace PelraTec
+namespace Pelrobex.Gen
 {
     /// <summary>
     /// Pair class holds a pair of values, useful for ToStrings() of hashtable
@@ -105,6 +105,52 @@ namespace PelraTec
         {
             _t1 = first;
             _t2 = second;
+        }
+    }
+
+    /// <summary>
+    /// Three values of one type T, with the same mutability and reference equality as Pair&lt;T&gt;.
+    /// </summary>
+    public class Triple<T>
+    {
+        T _t1;
+        T _t2;
+        T _t3;
+
+        public T First
+        {
+            get
+            {
+                return _t1;
+            }
+            set
+            {
+                _t1 = value;
+            }
+        }
+
+        public T Second
+        {
+            get
+            {
+                return _t2;
+            }
+            set
+            {
+                _t2 = value;
+            }
+        }
+
+        public T Third
+        {
+            get
+            {
+                return _t3;
+            }
+            set
+            {
+                _t3 = value;
+            }
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace PelraTec
+namespace Pelrobex
 {
     /// <summary>Class used to register elapsed time for blocks of code.</summary>
     public class TickCounter

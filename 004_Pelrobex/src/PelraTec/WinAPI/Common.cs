@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace PelraTec.WinAPI
+namespace Pelrobex.WinAPI
 {
     /// <summary>Contains library functions.</summary>
     public static class Common
@@ -10,12 +10,14 @@ namespace PelraTec.WinAPI
         /// <summary>
         /// Scrolls the window down.
         /// </summary>
-        /// <param name="Wnd">The window. It has to be a ListView or a similar form.</param>
-        public static void ScrollDown(IWin32Window Wnd)
+        /// <param name="Wnd">The window. It has to be a TextBox or a RichTextBox.</param>
+        public static void ScrollToBottom(IWin32Window Wnd)
         {
-            // Sends WM_VSCROLL with SB_BOTTOM to move the vertical scroll bar to its end.
-            // SendMessage waits until the window has handled it.
-            User32.SendMessage(Wnd.Handle, 0x0115 /*WM_VSCROLL*/, 7 /*SB_BOTTOM*/, 0);
+            // Moves the caret to the end of the text and scrolls it into view; this works without
+            // user32, so also under Mono.
+            TextBoxBase tb = (TextBoxBase)Wnd;
+            tb.SelectionStart = tb.TextLength;
+            tb.ScrollToCaret();
         }
 
         /// <summary>
@@ -32,19 +34,17 @@ namespace PelraTec.WinAPI
         {
             // Error, Warning and Information share values with Hand, Exclamation and Asterisk. Any
             // other value, including None, falls back to the exclamation icon.
-            Enums.SystemIcons icid = Enums.SystemIcons.IDI_EXCLAMATION;
+            Icon icid = SystemIcons.Exclamation;
             switch (icon)
             {
-                case MessageBoxIcon.Asterisk: icid = Enums.SystemIcons.IDI_ASTERISK; break;
-                case MessageBoxIcon.Exclamation: icid = Enums.SystemIcons.IDI_EXCLAMATION; break;
-                case MessageBoxIcon.Hand: icid = Enums.SystemIcons.IDI_HAND; break;
-                case MessageBoxIcon.Question: icid = Enums.SystemIcons.IDI_QUESTION; break;
+                case MessageBoxIcon.Asterisk: icid = SystemIcons.Asterisk; break;
+                case MessageBoxIcon.Exclamation: icid = SystemIcons.Exclamation; break;
+                case MessageBoxIcon.Hand: icid = SystemIcons.Hand; break;
+                case MessageBoxIcon.Question: icid = SystemIcons.Question; break;
             }
 
-            // A null module handle loads one of the predefined system icons.
-            IntPtr hIcon = User32.LoadIcon(IntPtr.Zero, (int)icid);
-
-            return Bitmap.FromHicon(hIcon);
+            // The predefined system icons come from System.Drawing, which also works under Mono.
+            return icid.ToBitmap();
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace PelraTec.WinAPI
         public static void Beep()
         {
             // Beeps at 300 Hz for 150 ms.
-            Kernel32.Beep(300, 150);
+            Console.Beep(300, 150);
         }
 
         /// <summary>
@@ -63,9 +63,14 @@ namespace PelraTec.WinAPI
         /// <returns>If the key is pressed.</returns>
         public static bool IsKeyPressed(Keys vKey)
         {
-            // The high bit of GetAsyncKeyState is set while the key is down at the moment of the
-            // call.
-            return (User32.GetAsyncKeyState(vKey) & 0x8000) != 0;
+            // Without user32 (Mono) only the modifier keys can be read, through ModifierKeys.
+            switch (vKey)
+            {
+                case Keys.ControlKey: return (Control.ModifierKeys & Keys.Control) != 0;
+                case Keys.ShiftKey: return (Control.ModifierKeys & Keys.Shift) != 0;
+                case Keys.Menu: return (Control.ModifierKeys & Keys.Alt) != 0;
+            }
+            return false;
         }
     }
 }

@@ -226,6 +226,13 @@ namespace Pelrobex.Draw
             _maxdraw = maxdraw;
         }
         /// <summary>
+        /// Internal: the number of points Draw draws
+        /// </summary>
+        internal int DrawCount
+        {
+            get { return _maxdraw - _mindraw + 1; }
+        }
+        /// <summary>
         /// Internal: The chart to notify on functions canges
         /// </summary>
         internal Chart ParentChart

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PelraTec.WinAPI;
-using PelraTec;
+using Pelrobex.WinAPI;
+using Pelrobex;
 
 namespace Pelrobex.Gui
 {

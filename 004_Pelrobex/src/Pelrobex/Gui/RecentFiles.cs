@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using PelraTec;
+using Pelrobex.Gen;
 using System.IO;
 
 namespace Pelrobex.Gui
@@ -11,11 +11,11 @@ namespace Pelrobex.Gui
     /// Lets a Click handler decide what happens to the clicked path. The default is Promote, which
     /// moves it to the top of the list.
     /// </summary>
-    public class RecentFileEventArgs : EventArgs
+    public class RecentFilesEventArgs : EventArgs
     {
         string      _path;
         ItemStatus  _status;
-        internal  RecentFileEventArgs(string path)
+        internal  RecentFilesEventArgs(string path)
         {
             _path = path;
             _status = ItemStatus.Promote;
@@ -29,9 +29,10 @@ namespace Pelrobex.Gui
             get { return _status; }
             set { _status = value; }
         }
-        public enum ItemStatus { Keep, Promote, Remove }
+        // Erase is the name the program uses for an entry it has already updated itself: the list keeps it.
+        public enum ItemStatus { Keep, Promote, Remove, Erase = Keep }
     }
-    public delegate void RecentFileEventHandler(object sender, RecentFileEventArgs e);
+    public delegate void RecentFilesEventHandler(object sender, RecentFilesEventArgs e);
 	#endregion
     /// <summary>
     /// A menu of recently used paths backed by a most-recently-used Cache. The menu is rebuilt each
@@ -163,20 +164,20 @@ namespace Pelrobex.Gui
                     // Menu position i matches cache position i because the menu is rebuilt from
                     // the cache each time it opens.
                     string p = _paths.GetItemByIndex(i);
-                    RecentFileEventArgs args = new RecentFileEventArgs(p);
+                    RecentFilesEventArgs args = new RecentFilesEventArgs(p);
                     OnClick(args);
                     // The cache is changed after the handler runs, using the status the handler
                     // set. Keep leaves it unchanged.
-                    if (args.Status == RecentFileEventArgs.ItemStatus.Promote)
+                    if (args.Status == RecentFilesEventArgs.ItemStatus.Promote)
                         _paths.Add(p);
-                    else if (args.Status == RecentFileEventArgs.ItemStatus.Remove)
+                    else if (args.Status == RecentFilesEventArgs.ItemStatus.Remove)
                         _paths.Remove(p);
                 }
         }
-        public event RecentFileEventHandler Click;
-        protected virtual void OnClick(RecentFileEventArgs e)
+        public event RecentFilesEventHandler Click;
+        protected virtual void OnClick(RecentFilesEventArgs e)
         {
-            RecentFileEventHandler handler = Click;
+            RecentFilesEventHandler handler = Click;
             if (handler != null) handler(this, e);
         }
         #endregion
