@@ -4,6 +4,23 @@ namespace BlueNote {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "8.0.0.0")]
     internal sealed class BlueNoteSettings : global::System.Configuration.ApplicationSettingsBase {
+
+        /// <summary>
+        /// Mono's provider writes every property on Save, the ones this instance never read as
+        /// blanks. So the values this instance did not change are read anew first, and the saved
+        /// file keeps what other instances saved.
+        /// </summary>
+        public override void Save() {
+            var changed = new global::System.Collections.Generic.Dictionary<string, object>();
+            foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
+                if (value.IsDirty) changed[value.Name] = value.PropertyValue;
+            }
+            this.Reload();
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
+                this[property.Name] = changed.ContainsKey(property.Name) ? changed[property.Name] : this[property.Name];
+            }
+            base.Save();
+        }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Normal")]
@@ -105,7 +122,7 @@ namespace BlueNote {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public string[] MRU {
             get {
                 return ((string[])(this["MRU"]));
@@ -744,7 +761,7 @@ namespace BlueNote {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public string[] MorphoHistoryDlg_Seq {
             get {
                 return ((string[])(this["MorphoHistoryDlg_Seq"]));
@@ -763,6 +780,251 @@ namespace BlueNote {
                 arr[i] = MorphoHistoryDlg_Seq[i-1];
             }
             MorphoHistoryDlg_Seq = arr;
+        }
+
+        // Settings of the dialogs from an earlier version (ArithmeticDlg, GaussDlg, MorphoUsersStrelDlg,
+        // MorphoSequenceDlg, MorphoReconstructionDlg).
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int ArithmeticDlg_Type {
+            get {
+                return ((int)(this["ArithmeticDlg_Type"]));
+            }
+            set {
+                this["ArithmeticDlg_Type"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int ArithmeticDlg_Op {
+            get {
+                return ((int)(this["ArithmeticDlg_Op"]));
+            }
+            set {
+                this["ArithmeticDlg_Op"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_R1 {
+            get {
+                return ((float)(this["ArithmeticDlg_R1"]));
+            }
+            set {
+                this["ArithmeticDlg_R1"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_G1 {
+            get {
+                return ((float)(this["ArithmeticDlg_G1"]));
+            }
+            set {
+                this["ArithmeticDlg_G1"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_B1 {
+            get {
+                return ((float)(this["ArithmeticDlg_B1"]));
+            }
+            set {
+                this["ArithmeticDlg_B1"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_R2 {
+            get {
+                return ((float)(this["ArithmeticDlg_R2"]));
+            }
+            set {
+                this["ArithmeticDlg_R2"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_G2 {
+            get {
+                return ((float)(this["ArithmeticDlg_G2"]));
+            }
+            set {
+                this["ArithmeticDlg_G2"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_B2 {
+            get {
+                return ((float)(this["ArithmeticDlg_B2"]));
+            }
+            set {
+                this["ArithmeticDlg_B2"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_V1 {
+            get {
+                return ((float)(this["ArithmeticDlg_V1"]));
+            }
+            set {
+                this["ArithmeticDlg_V1"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public float ArithmeticDlg_V2 {
+            get {
+                return ((float)(this["ArithmeticDlg_V2"]));
+            }
+            set {
+                this["ArithmeticDlg_V2"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public double GaussDlg_Sigma {
+            get {
+                return ((double)(this["GaussDlg_Sigma"]));
+            }
+            set {
+                this["GaussDlg_Sigma"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool GaussDlg_Sharpen {
+            get {
+                return ((bool)(this["GaussDlg_Sharpen"]));
+            }
+            set {
+                this["GaussDlg_Sharpen"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MorphoStrelDlg_Op {
+            get {
+                return ((int)(this["MorphoStrelDlg_Op"]));
+            }
+            set {
+                this["MorphoStrelDlg_Op"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5,5,3,3,00100,01110,11111,01110,00100")]
+        public string MorphoStrelDlg_Strel {
+            get {
+                return ((string)(this["MorphoStrelDlg_Strel"]));
+            }
+            set {
+                this["MorphoStrelDlg_Strel"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MorphoHitAndMissDlg_Op {
+            get {
+                return ((int)(this["MorphoHitAndMissDlg_Op"]));
+            }
+            set {
+                this["MorphoHitAndMissDlg_Op"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3,3,2,2,000,000,000")]
+        public string MorphoHitAndMissDlg_Strel {
+            get {
+                return ((string)(this["MorphoHitAndMissDlg_Strel"]));
+            }
+            set {
+                this["MorphoHitAndMissDlg_Strel"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
+        public string[] MorphoSeqDlg_Seq {
+            get {
+                return ((string[])(this["MorphoSeqDlg_Seq"]));
+            }
+            set {
+                this["MorphoSeqDlg_Seq"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public int ReconstructionDlg_Op {
+            get {
+                return ((int)(this["ReconstructionDlg_Op"]));
+            }
+            set {
+                this["ReconstructionDlg_Op"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ReconstructionDlg_NoEffect {
+            get {
+                return ((bool)(this["ReconstructionDlg_NoEffect"]));
+            }
+            set {
+                this["ReconstructionDlg_NoEffect"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0.001")]
+        public double ReconstructionDlg_Epsilon {
+            get {
+                return ((double)(this["ReconstructionDlg_Epsilon"]));
+            }
+            set {
+                this["ReconstructionDlg_Epsilon"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
+        public int ReconstructionDlg_MaxIter {
+            get {
+                return ((int)(this["ReconstructionDlg_MaxIter"]));
+            }
+            set {
+                this["ReconstructionDlg_MaxIter"] = value;
+            }
+        }
+
+        public void MorphoSeqDlg_SetItems(
+                System.Collections.Generic.IEnumerable<string> items, int size) {
+            string[] arr = new string[size];
+            int i = 0;
+            foreach (string item in items) {
+                if (i == size) break;
+                arr[i++] = item;
+            }
+            this.MorphoSeqDlg_Seq = arr;
         }
     }
 }

@@ -339,34 +339,30 @@ namespace BlueNote
 
         private void _Scroll(Keys keys)
         {
-            const int WM_HSCROLL = 0x0114;
-            const int WM_VSCROLL = 0x0115;
-
-            // The line codes are 0 and 1 for both axes, so LINELEFT and LINEUP share a value, as
-            // do LINERIGHT and LINEDOWN.
-            const int SB_LINELEFT = 0;
-            const int SB_LINERIGHT = 1;
-            const int SB_LINEUP = 0;
-            const int SB_LINEDOWN = 1;
+            // One line is the scroll bar's SmallChange. AutoScrollPosition reads negative and is
+            // set positive; this needs no user32, so it also works under Mono.
+            int dx = 0;
+            int dy = 0;
 
             switch (keys)
             {
                 case Keys.Up:
-                    Pelrobex.WinAPI.User32.SendMessage(this.Handle, WM_VSCROLL, SB_LINEUP, 0);
+                    dy = -this.VerticalScroll.SmallChange;
                     break;
 
                 case Keys.Down:
-                    Pelrobex.WinAPI.User32.SendMessage(this.Handle, WM_VSCROLL, SB_LINEDOWN, 0);
+                    dy = this.VerticalScroll.SmallChange;
                     break;
 
                 case Keys.Left:
-                    Pelrobex.WinAPI.User32.SendMessage(this.Handle, WM_HSCROLL, SB_LINELEFT, 0);
+                    dx = -this.HorizontalScroll.SmallChange;
                     break;
 
                 case Keys.Right:
-                    Pelrobex.WinAPI.User32.SendMessage(this.Handle, WM_HSCROLL, SB_LINERIGHT, 0);
+                    dx = this.HorizontalScroll.SmallChange;
                     break;
             }
+            this.AutoScrollPosition = new Point(dx - this.AutoScrollPosition.X, dy - this.AutoScrollPosition.Y);
         }
 
         #endregion

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Pelrobex.Gui;
 using System.Windows.Forms;
 using System.Drawing;
-using BlueNote.Filters;
 using Bitmap = System.Drawing.Bitmap;
 
 namespace BlueNote
@@ -158,9 +157,9 @@ public class MainFrame : System.Windows.Forms.Form
 		// parse the command line
 		string[]	args = System.Environment.GetCommandLineArgs();
 		// Index 0 is the executable path, so it is skipped. Arguments starting with "/" are
-		// treated as switches and are not opened.
+		// treated as switches and are not opened, unless they name a file (a Unix path).
 		for(int i = 1; i < args.Length; ++i) {
-			if(!args[i].StartsWith("/")) {
+			if(!args[i].StartsWith("/") || File.Exists(args[i])) {
 				// We want to open this document
 				OpenDocument(args[i]);
 			}

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BlueNote.Properties;
 using BnFilter;
+using Filter = BnFilter.Filter;
 
 namespace BlueNote.Dialogs
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BnFilter;
+using Filter = BnFilter.Filter;
 
 namespace BlueNote.Dialogs {
 	public partial class ConvolveDlg : Form {

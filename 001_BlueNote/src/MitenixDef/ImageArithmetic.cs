@@ -1,4 +1,5 @@
 using BnFilter;
+using Filter = BnFilter.Filter;
 
 using Mitenix;
 

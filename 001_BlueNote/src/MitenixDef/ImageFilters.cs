@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using BnFilter;
+using Filter = BnFilter.Filter;
 
 using Mitenix;
 
