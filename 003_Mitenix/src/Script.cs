@@ -35,6 +35,14 @@ namespace Mitenix
             return new Script(context, commands);
         }
 
+        /// <summary>
+        /// The script window parses this way.
+        /// </summary>
+        public static Script Parse(string text)
+        {
+            return Parse(text, ScriptMode.Interactive);
+        }
+
         public void Run()
         {
             while(_commands.Current.Type != TypeOfCommand.End)

@@ -2,7 +2,6 @@ using System;
 
 using Mitenix.Variables;
 using Mitenix.Functions;
-using Mitenix.Dlgs;
 
 namespace Mitenix
 {

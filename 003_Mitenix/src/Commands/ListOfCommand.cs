@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Mitenix.Variables;
 using Mitenix.Error;
-using Mitenix.Dlgs;
 using Mitenix.Tokens;
 using Mitenix.Functions;
 

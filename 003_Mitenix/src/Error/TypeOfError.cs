@@ -30,6 +30,13 @@ namespace Mitenix.Error {
 		/// </summary>
 		FunctionCallFailed = 101,
 		VariableNotInitialized = 111,
-		VariableDeleted
+		VariableDeleted,
+		// Other names the code uses for the codes above
+		UnknownToken = UnexpectedCharacter,
+		IncorrectEscapeSequence = UnrecognizedEscapeSequence,
+		ExpectedSemicolon = ExpectedEndOfInstruction,
+		IncompatibleTypes = TypeMishMash,
+		UnknownIdentifier = VariableNotDefined,
+		IncorrectVarName = IdentifierExpected
 	}
 }
