@@ -137,7 +137,8 @@ namespace Mitenix.Tokens
             // backslash is kept as it is.
             if(_script[_pos]=='$')
             {
-                if(_script[++_pos]!='"')
+                _charnr++;
+                if(++_pos>=_script.Length || _script[_pos]!='"')
                     throw new SyntaxErrorException(
                         new Position(_line, _linenr, _charnr, _pos),
                         TypeOfError.IncorrectEscapeString
