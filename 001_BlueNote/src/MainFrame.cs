@@ -770,9 +770,11 @@ public class MainFrame : System.Windows.Forms.Form
 
 	private void miFileExit_Click(object sender, System.EventArgs e)
 	{
-		// Documents are closed first, so any save prompts come before the frame itself closes.
-		miFileCloseAll_Click(sender, e);
-		Close();
+		// Documents are closed first, so any save prompts come before the frame itself closes;
+		// a cancelled prompt keeps the frame open.
+		if(!_DoCloseAll()) {
+			Close();
+		}
 	}
 
 	private void miViewBestFit_Click(object sender, System.EventArgs e)

@@ -112,6 +112,8 @@ namespace BlueNote.MitenixDef
 			sd.OverwritePrompt = true;
 			if (sd.ShowDialog() == DialogResult.OK)
 			{
+				// The histogram exists only once something has computed it.
+				f.CalcHistogram();
 				using (StreamWriter sw = new StreamWriter(sd.FileName))
 				{
 					sw.Write(f.ImageHistogram.ToString());
@@ -124,6 +126,7 @@ namespace BlueNote.MitenixDef
 			ImageForm f = (img as ImageWrapper).ViewForm as ImageForm;
 			// A null or empty path writes next to the document with the same suffix; an existing
 			// file is overwritten without asking.
+			f.CalcHistogram();
 			using (StreamWriter sw = new StreamWriter(string.IsNullOrEmpty(path) ? f.DocPath + ".histogram.csv" : path))
 			{
             	sw.Write(f.ImageHistogram.ToString());
