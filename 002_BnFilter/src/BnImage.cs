@@ -494,13 +494,14 @@ namespace BnFilter
         public static BnImage FromBitmap(Bitmap bmp, ImageFormat format, bool gray)
         {
             // LockBits converts the bitmap to the requested format, so the copy below always sees
-            // 8 bit indexed or 24 bit RGB data.
-            PixelFormat defformat = gray ? PixelFormat.Format8bppIndexed : PixelFormat.Format24bppRgb;
+            // 24 bit RGB data; a gray image is made from that below, as neither GDI+ nor
+            // libgdiplus converts colour to 8 bit indexed.
+            PixelFormat defformat = PixelFormat.Format24bppRgb;
 
             BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height),
                 ImageLockMode.ReadOnly, defformat);
 
-            int bitdepth = gray ? 8 : 24;
+            int bitdepth = 24;
 
             BnImage retval = new BnImage(bmp.Width, bmp.Height, bitdepth, (BnFormat)format);
 
@@ -514,6 +515,13 @@ namespace BnFilter
             // Bitmap rows are top-down and native rows bottom-up, so the copied image is flipped
             // back vertically.
             BnInvoke.FlipVInPlace(retval._himg);
+
+            if (gray)
+            {
+                BnImage temp = retval.MakeGray();
+                retval.Dispose();
+                retval = temp;
+            }
 
             return retval;
         }
