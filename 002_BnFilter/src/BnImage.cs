@@ -244,16 +244,16 @@ namespace BnFilter
 
             if (this.IsGray8b)
             {
-                aver = BnInvoke.CalcAver8bG(this.hImg, rect.X, rect.Y, rect.Width, rect.Height);
+                aver = BnInvoke.CalcAver8bG(this.hImg, rect.X, rect.Y, rect.Right, rect.Bottom);
             }
             else if (this.Bpp == 24)
             {
-                aver = BnInvoke.CalcAver24b(this.hImg, rect.X, rect.Y, rect.Width, rect.Height);
+                aver = BnInvoke.CalcAver24b(this.hImg, rect.X, rect.Y, rect.Right, rect.Bottom);
             }
             else
             {
                 BnImage temp = this.Make24b();
-                aver = BnInvoke.CalcAver24b(temp.hImg, rect.X, rect.Y, rect.Width, rect.Height);
+                aver = BnInvoke.CalcAver24b(temp.hImg, rect.X, rect.Y, rect.Right, rect.Bottom);
                 temp.Dispose();
             }
 
@@ -278,7 +278,7 @@ namespace BnFilter
                 BnImage retval = new BnImage(Width, Height, 8, this.Format);
 
                 BnInvoke.CalcGrayMap8bG(retval.hImg, hImg, radius, minnorm, maxnorm, square ? 1 : 0,
-                    rect.X, rect.Y, rect.Width, rect.Height);
+                    rect.X, rect.Y, rect.Right, rect.Bottom);
 
                 return retval;
             }
@@ -292,11 +292,11 @@ namespace BnFilter
                 BnImage retblue  = new BnImage(Width, Height, 8, this.Format);
 
                 BnInvoke.CalcGrayMap8bG(retred.hImg, red.hImg, radius, minnorm, maxnorm, square ? 1 : 0,
-                    rect.X, rect.Y, rect.Width, rect.Height);
+                    rect.X, rect.Y, rect.Right, rect.Bottom);
                 BnInvoke.CalcGrayMap8bG(retgreen.hImg, green.hImg, radius, minnorm, maxnorm, square ? 1 : 0,
-                    rect.X, rect.Y, rect.Width, rect.Height);
+                    rect.X, rect.Y, rect.Right, rect.Bottom);
                 BnInvoke.CalcGrayMap8bG(retblue.hImg, blue.hImg, radius, minnorm, maxnorm, square ? 1 : 0,
-                    rect.X, rect.Y, rect.Width, rect.Height);
+                    rect.X, rect.Y, rect.Right, rect.Bottom);
 
                 var retval = MergeRGB(retred, retgreen, retblue);
 
@@ -335,7 +335,7 @@ namespace BnFilter
                 BnImage retval = new BnImage(rect1.Width, rect1.Height, 8, img2.Format);
 
                 BnInvoke.CalcGrayMapDiff8bG(retval.hImg, img2.hImg, img1.hImg,
-                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Width, rect.Height);
+                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Right, rect.Bottom);
 
                 return retval;
             }
@@ -352,11 +352,11 @@ namespace BnFilter
                 BnImage retblue = new BnImage(rect1.Width, rect1.Height, 8, img2.Format);
 
                 BnInvoke.CalcGrayMapDiff8bG(retred.hImg, red2.hImg, red1.hImg,
-                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Width, rect.Height);
+                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Right, rect.Bottom);
                 BnInvoke.CalcGrayMapDiff8bG(retgreen.hImg, green2.hImg, green1.hImg,
-                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Width, rect.Height);
+                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Right, rect.Bottom);
                 BnInvoke.CalcGrayMapDiff8bG(retblue.hImg, blue2.hImg, blue1.hImg,
-                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Width, rect.Height);
+                    radius, minnorm, maxnorm, square ? 1 : 0, rect.X, rect.Y, rect.Right, rect.Bottom);
 
                 var retval = MergeRGB(retred, retgreen, retblue);
 
