@@ -21,9 +21,7 @@ namespace BlueNote.Tests
                         int v = int.Parse(cells[y][x]);
                         bmp.SetPixel(x, y, Color.FromArgb(v, v, v));
                     }
-                BnImage img = BnImage.FromBitmap(bmp, ImageFormat.Bmp, false);
-                if (!gray) return img;
-                using (img) return img.MakeGray();
+                return BnImage.FromBitmap(bmp, ImageFormat.Bmp, gray);
             }
         }
 
