@@ -3,14 +3,62 @@ using System;
 namespace BnFilter.Morpho
 {
     /// <summary>연산 카테고리.</summary>
-    public enum OpCategory
+    /// <remarks>
+    /// Grouping used to classify morphology operations by kind. The default struct (0) is
+    /// Invalid, and casting to int gives the row of the category tables in OpType and StrelType,
+    /// where row 0 is empty, so Invalid lists no names and contains no type.
+    /// </remarks>
+    public struct OpCategory
     {
+        public static readonly OpCategory Invalid       = new OpCategory(0);
+        public static readonly OpCategory Elementary    = new OpCategory(1);
+        public static readonly OpCategory Single        = new OpCategory(2);
+        public static readonly OpCategory Multi         = new OpCategory(3);
+        public static readonly OpCategory Granulometry  = new OpCategory(4);
+        public static readonly OpCategory UserDefined   = new OpCategory(5);
+
+        // Older names of the two-entry category (Erosion, Dilation).
+        public static readonly OpCategory Fundamental   = Elementary;
+        public static readonly OpCategory Morpho        = Elementary;
+        public static readonly OpCategory Erosion       = Elementary;
+
+        int _cat;
+
+        private OpCategory(int cat)
+        {
+            _cat = cat;
+        }
+
         /// <summary>
-        /// Grouping used to classify morphology operations by kind.
+        /// Every category except Multi works with single structuring elements.
         /// </summary>
-        Fundamental,
-        Single,
-        Multi,
-        Granulometry,
+        public bool IsSingle { get { return this != Multi; } }
+
+        /// <summary>
+        /// Switches Single and Multi according to the flag; other categories stay as they are.
+        /// </summary>
+        public OpCategory SetMulti(bool multi)
+        {
+            if (this != Single && this != Multi) return this;
+            return multi ? Multi : Single;
+        }
+
+        public static bool operator ==(OpCategory cat1, OpCategory cat2) { return cat1._cat == cat2._cat; }
+        public static bool operator !=(OpCategory cat1, OpCategory cat2) { return !(cat1 == cat2); }
+
+        public override bool Equals(object o)
+        {
+            return o is OpCategory && _cat == ((OpCategory)o)._cat;
+        }
+
+        public override int GetHashCode()
+        {
+            return _cat.GetHashCode();
+        }
+
+        public static explicit operator int(OpCategory cat)
+        {
+            return cat._cat;
+        }
     }
 }

@@ -43,11 +43,12 @@ namespace BnFilter.Morpho
         };
 
         /// <summary>
-        /// Categories index into _Names by offset and count. Category 3 spans all 12 names, but
-        /// HitAndMiss at index 12 falls outside every category.
+        /// Categories index into _Names by offset and count, one entry per (int)OpCategory:
+        /// Invalid (none), Elementary, Single, Multi, Granulometry, UserDefined. Granulometry
+        /// spans all 12 names, but HitAndMiss at index 12 falls outside every category.
         /// </summary>
-        private static readonly int[] _CategoryOffsets  = new int[] { 0, 0, 8, 0 };
-        private static readonly int[] _CategoryCounts   = new int[] { 2, 8, 4, 12 };
+        private static readonly int[] _CategoryOffsets  = new int[] { 0, 0, 0, 8, 0, 0 };
+        private static readonly int[] _CategoryCounts   = new int[] { 0, 2, 8, 4, 12, 8 };
         
         /// <summary>
         /// The short names must stay in the same order as the code values, because ToString indexes
@@ -172,6 +173,30 @@ namespace BnFilter.Morpho
             int op      = (int)type;
 
             return (offset <= op && op < offset + count);
+        }
+
+        /// <summary>
+        /// Index of the type within the category's names, or -1 if the category lacks it.
+        /// </summary>
+        public static int GetOpIndex(OpCategory cat, OpType type)
+        {
+            return IsCategory(cat, type) ? (int)type - _CategoryOffsets[(int)cat] : -1;
+        }
+
+        /// <summary>
+        /// True for the operations that Morpho performs with a user-defined element.
+        /// </summary>
+        public bool IsUserDefinedAllowed()
+        {
+            return (IsValid && (int)this < 8) || this == HitAndMiss;
+        }
+
+        /// <summary>
+        /// Opening and closing can be followed by a geodesic reconstruction of the source.
+        /// </summary>
+        public bool IsByReconstructionAllowed()
+        {
+            return this == Opening || this == Closing;
         }
 
         public static explicit operator int(OpType optype)

@@ -49,6 +49,12 @@ namespace BnFilter.Morpho
             SetSize(tx, ty, cx, cy);
         }
 
+        /// <summary>
+        /// A new plain element on each read: the circle of radius 2, which is
+        /// "5,5,3,3,00100,01110,11111,01110,00100".
+        /// </summary>
+        public static Strel Default { get { return GenerateCircle(2); } }
+
         public override string ToString()
         {
             return ToString(true);

@@ -72,17 +72,17 @@ namespace BnFilter.Morpho
 
 		/// <summary>
 		/// The offset and count tables are indexed by the OpCategory value and select ranges of
-		/// _Names. For example, category 2 covers indexes 10 and 11, which are the two "Lines on"
-		/// shapes.
+		/// _Names. For example, Multi (3) covers indexes 10 and 11, which are the two "Lines on"
+		/// shapes, and UserDefined (5) only "User defined"; Invalid (0) covers none.
 		/// </summary>
 		private static readonly int[] _CategoryOffsets =
 		{
-			0, 0, 10, 0,
+			0, 0, 0, 10, 0, 12,
 		};
 
 		private static readonly int[] _CategoryCounts =
 		{
-			10, 10, 2, 12,
+			0, 10, 10, 2, 12, 1,
 		};
 
 		public override string ToString()
@@ -190,6 +190,14 @@ namespace BnFilter.Morpho
 			int t		= (int)type;
 
 			return (offset <= t) && (t < offset + count);
+		}
+
+		/// <summary>
+		/// Index of the type within the category's names, or -1 if the category lacks it.
+		/// </summary>
+		public static int GetStrelIndex(OpCategory cat, StrelType type)
+		{
+			return IsCategory(cat, type) ? (int)type - _CategoryOffsets[(int)cat] : -1;
 		}
 
 		public static explicit operator int(StrelType eltype)				{ return eltype._el - _offset; }
