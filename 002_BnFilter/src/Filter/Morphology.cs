@@ -34,6 +34,19 @@ namespace BnFilter.Filter
 				throw new FilterException("Invalid morphological filter");
 		}
 
+		/// <summary>
+		/// The MOL text of one operation with a user-defined element, as in "o ud (3,3,2,2,...)".
+		/// </summary>
+		public static string GetMolString(OpType optype, Strel strel, bool byrec)
+		{
+			return new MolItem(optype, strel.ToString(true), byrec).ToString();
+		}
+
+		public static string GetMolString(OpType optype, StrelType eltype, int size, bool byrec)
+		{
+			return new MolItem(optype, eltype, size, byrec).ToString();
+		}
+
 		#region HACK: Converting mol string to morpho name
 
 		public static string MolStringToName(OpType optype, StrelType eltype, int size)

@@ -10,17 +10,20 @@ namespace BnFilter.Morpho
         internal StrelType eltype;
         internal int size;
         internal string user;
+        internal bool byrec;
 
-        internal MolItem(OpType optype, string user)
+        internal MolItem(OpType optype, string user, bool byrec = false)
         {
+            this.byrec = byrec;
             this.optype = optype;
             eltype = StrelType.UserDefined;
             size = 0;
             this.user = user;
         }
 
-        internal MolItem(OpType optype, StrelType eltype, int size)
+        internal MolItem(OpType optype, StrelType eltype, int size, bool byrec = false)
         {
+            this.byrec = byrec;
             this.optype = optype;
             this.eltype = eltype;
             this.size = size;
@@ -37,21 +40,23 @@ namespace BnFilter.Morpho
 
         /// <summary>
         /// Anything with an invalid element type prints as "invalid", whatever its operation;
-        /// user-defined items show their name in brackets instead of a size.
+        /// user-defined items show their name in brackets instead of a size. By reconstruction
+        /// puts "rec" after the operation, as in "o rec c 3".
         /// </summary>
         public override string ToString()
         {
+            string op = optype.ToString() + (byrec ? " rec" : "");
             if (!eltype.IsValid)
             {
                 return "invalid";
             }
             else if (eltype == StrelType.UserDefined)
             {
-                return optype.ToString() + " " + eltype.ToString() + " (" + user + ")";
+                return op + " " + eltype.ToString() + " (" + user + ")";
             }
             else
             {
-                return optype.ToString() + " " + eltype.ToString() + " " + size.ToString();
+                return op + " " + eltype.ToString() + " " + size.ToString();
             }
         }
 

@@ -151,15 +151,19 @@ namespace BnFilter.Morpho
 		#region Parse entire string
 
 		/// <summary>
-		/// Each item is read as an operation, then an element, then either "(name)" or a size from
-		/// 1 to 100. Anything else gives an Invalid item.
+		/// Each item is read as an operation, then "rec" if it is by reconstruction, then an
+		/// element, then either "(name)" or a size from 1 to 100. Anything else gives an Invalid
+		/// item.
 		/// </summary>
 		public MolItem GetNext()
 		{
 			OpType		ot = OpType.Parse(_GetToken());
+			bool		rec = _CheckToken("rec");
+			if (rec) _GetToken();
 			StrelType	et = StrelType.Parse(_GetToken());
 
 			if (!et.IsValid) return new MolItem(OpType.Invalid);
+			if (rec && !ot.IsByReconstructionAllowed()) return new MolItem(OpType.Invalid);
 
 			// Check for invalid combinations
 			if (OpType.IsCategory(OpCategory.Multi, ot) != StrelType.IsCategory(OpCategory.Multi, et))
@@ -169,7 +173,7 @@ namespace BnFilter.Morpho
 			if (et == StrelType.UserDefined)
 			{
 				string name = _GetUserDefToken();
-				return new MolItem(ot, name);
+				return new MolItem(ot, name, rec);
 			}
 
 			// Text that is not a number parses to 0, and that is then rejected by the size check.
@@ -177,7 +181,7 @@ namespace BnFilter.Morpho
 			if (size < 1)		return new MolItem(OpType.Invalid);
 			if (size > _maxsize)return new MolItem(OpType.Invalid);
 
-			return new MolItem(ot, et, size);
+			return new MolItem(ot, et, size, rec);
 		}
 
 		#endregion

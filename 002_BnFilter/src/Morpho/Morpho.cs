@@ -247,6 +247,24 @@ namespace BnFilter.Morpho
         {
             Rectangle? r1, r2;
             BnImage tmp;
+            // By reconstruction: the erosion (opening) or dilation (closing) is the marker, which
+            // the geodesic reconstruction under (above) the source rebuilds until nothing changes.
+            if (molitem.byrec)
+            {
+                bool open = (molitem.optype == OpType.Opening);
+                MolItem first = new MolItem(open ? OpType.Erosion : OpType.Dilation, molitem.eltype, molitem.size);
+                first.user = molitem.user;
+                tmp = GetTemporary();
+                bool ok = this.Perform(tmp, src, first, null);
+                using (Sequence.Reconstruction rec = new Sequence.Reconstruction(tmp, src,
+                    open ? OpType.Dilation : OpType.Erosion, int.MaxValue, 0.0))
+                {
+                    while (ok && rec.NotFinished) rec.Step();
+                    ok = ok && this.Copy(dst, rec.Current, null);
+                }
+                ReleaseTemporary(tmp);
+                return ok;
+            }
             // A user-defined element is parsed from the item's text. If parsing fails, Apply
             // returns false.
             if (molitem.eltype == StrelType.UserDefined)

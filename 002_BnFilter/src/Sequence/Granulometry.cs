@@ -13,10 +13,20 @@ namespace BnFilter.Sequence
     {
         OpType _op;
         StrelType _el;
+        bool _byrec;
 
         public Granulometry(BnImage src, OpType op, StrelType el, int max)
             : this(src, op, el, max, src.Rect)
         {
+        }
+
+        /// <summary>
+        /// byReconstruction is kept only for the operations that allow it.
+        /// </summary>
+        public Granulometry(BnImage src, OpType op, StrelType el, int max, bool byReconstruction)
+            : this(src, op, el, max, src.Rect)
+        {
+            _byrec = byReconstruction && op.IsByReconstructionAllowed();
         }
 
         public Granulometry(BnImage src, OpType op, StrelType el, int max, Rectangle rect)
@@ -29,7 +39,7 @@ namespace BnFilter.Sequence
         protected override void DoNextStep(BnImage dst, BnImage src, int step)
         {
             // The step number is used directly as the element size.
-            MolItem item    = new MolItem(_op, _el, step);
+            MolItem item    = new MolItem(_op, _el, step, _byrec);
             Morphology mor  = new Morphology(src, item.ToString(), this.Rect);
             mor.Apply(dst);
         }
