@@ -68,4 +68,13 @@ namespace BnFilter.Sequence
             arith.Apply(dst);
         }
     }
+
+    /// <summary>
+    /// The name the geodetic transformation dialog uses for Reconstruction.
+    /// </summary>
+    public class GeoTransform : Reconstruction
+    {
+        public GeoTransform(BnImage marker, BnImage mask, OpType op, int max, double epsilon)
+            : base(marker, mask, op, max, epsilon) { }
+    }
 }

@@ -38,6 +38,7 @@ namespace BnFilter.Sequence
         public int Min { get { return _min; } }
         public int Max { get { return _max; } }
         public int Ind { get { return _ind; } }
+        public int Index { get { return _ind; } }
 
         /// <summary>
         /// With a stop condition set, the first step always runs, then steps go on until maxiter is

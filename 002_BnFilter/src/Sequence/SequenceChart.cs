@@ -15,6 +15,11 @@ namespace BnFilter.Sequence
         public Chart Function { get { return _function; } }
         public Chart Derivative { get { return _derivative; } }
         public int Count { get { return _function.Count; } }
+        /// <summary>
+        /// The last added series, or its derivative.
+        /// </summary>
+        public Function RecentFunction { get { return _function[_function.Count - 1]; } }
+        public Function RecentDerivative { get { return _derivative[_derivative.Count - 1]; } }
 
 
         public SequenceChart()
