@@ -29,7 +29,7 @@ namespace BnFilter.Filter
 
 		public override void Apply(BnImage dst)
 		{
-			Morpho.Morpho morpho = Morpho.Morpho.Create(_src, _mol);
+			Morpho.Morpho morpho = Morpho.Morpho.Create(_src, _mol, _rect);
 			if (!morpho.Apply(dst))
 				throw new FilterException("Invalid morphological filter");
 		}

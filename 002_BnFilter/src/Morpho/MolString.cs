@@ -57,15 +57,15 @@ namespace BnFilter.Morpho
 		}
 
 		/// <summary>
-		/// This expects "(name)" at the front and consumes through the first ')'. If there is no
-		/// ')', IndexOf returns -1 and Substring throws.
+		/// This expects "(name)" at the front and consumes through the first ')'. Without either
+		/// bracket it consumes nothing and returns "", so the rest fails as an invalid item.
 		/// </summary>
 		private string _GetUserDefToken()
 		{
-			if (_str[0] != '(')
+			int index = _str.IndexOf(')');
+			if (_str.Length == 0 || _str[0] != '(' || index < 0)
 				return "";
 
-			int index = _str.IndexOf(')');
 			string token = _str.Substring(0, index);
 			_str = _str.Substring(index+1).Trim();
 
