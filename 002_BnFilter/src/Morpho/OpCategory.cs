@@ -16,6 +16,12 @@ namespace BnFilter.Morpho
         public static readonly OpCategory Multi         = new OpCategory(3);
         public static readonly OpCategory Granulometry  = new OpCategory(4);
         public static readonly OpCategory UserDefined   = new OpCategory(5);
+        // The morphology dialog's filters (opening, closing and their sequences) and high-pass
+        // filters (top-hats), and the multi-element variants of the elementary and the filters.
+        public static readonly OpCategory Filters           = new OpCategory(6);
+        public static readonly OpCategory HighPass          = new OpCategory(7);
+        public static readonly OpCategory ElementaryMulti   = new OpCategory(8);
+        public static readonly OpCategory FiltersMulti      = new OpCategory(9);
 
         // Older names of the two-entry category (Erosion, Dilation).
         public static readonly OpCategory Fundamental   = Elementary;
@@ -30,17 +36,20 @@ namespace BnFilter.Morpho
         }
 
         /// <summary>
-        /// Every category except Multi works with single structuring elements.
+        /// Every category except the multi ones works with single structuring elements.
         /// </summary>
-        public bool IsSingle { get { return this != Multi; } }
+        public bool IsSingle { get { return this != Multi && this != ElementaryMulti && this != FiltersMulti; } }
 
         /// <summary>
-        /// Switches Single and Multi according to the flag; other categories stay as they are.
+        /// Switches Single, Elementary and Filters to their multi variants and back according to
+        /// the flag; other categories stay as they are.
         /// </summary>
         public OpCategory SetMulti(bool multi)
         {
-            if (this != Single && this != Multi) return this;
-            return multi ? Multi : Single;
+            if (this == Single || this == Multi) return multi ? Multi : Single;
+            if (this == Elementary || this == ElementaryMulti) return multi ? ElementaryMulti : Elementary;
+            if (this == Filters || this == FiltersMulti) return multi ? FiltersMulti : Filters;
+            return this;
         }
 
         public static bool operator ==(OpCategory cat1, OpCategory cat2) { return cat1._cat == cat2._cat; }

@@ -44,11 +44,12 @@ namespace BnFilter.Morpho
 
         /// <summary>
         /// Categories index into _Names by offset and count, one entry per (int)OpCategory:
-        /// Invalid (none), Elementary, Single, Multi, Granulometry, UserDefined. Granulometry
-        /// spans all 12 names, but HitAndMiss at index 12 falls outside every category.
+        /// Invalid (none), Elementary, Single, Multi, Granulometry, UserDefined, Filters, HighPass,
+        /// ElementaryMulti, FiltersMulti. Granulometry spans all 12 names, but HitAndMiss at index
+        /// 12 falls outside every category.
         /// </summary>
-        private static readonly int[] _CategoryOffsets  = new int[] { 0, 0, 0, 8, 0, 0 };
-        private static readonly int[] _CategoryCounts   = new int[] { 0, 2, 8, 4, 12, 8 };
+        private static readonly int[] _CategoryOffsets  = new int[] { 0, 0, 0, 8, 0, 0, 2, 6, 8, 10 };
+        private static readonly int[] _CategoryCounts   = new int[] { 0, 2, 8, 4, 12, 8, 4, 2, 2, 2 };
         
         /// <summary>
         /// The short names must stay in the same order as the code values, because ToString indexes

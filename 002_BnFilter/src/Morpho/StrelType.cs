@@ -77,12 +77,12 @@ namespace BnFilter.Morpho
 		/// </summary>
 		private static readonly int[] _CategoryOffsets =
 		{
-			0, 0, 0, 10, 0, 12,
+			0, 0, 0, 10, 0, 12, 0, 0, 10, 10,
 		};
 
 		private static readonly int[] _CategoryCounts =
 		{
-			0, 10, 10, 2, 12, 1,
+			0, 10, 10, 2, 12, 1, 10, 10, 2, 2,
 		};
 
 		public override string ToString()
