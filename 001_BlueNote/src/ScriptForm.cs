@@ -378,7 +378,7 @@ namespace BlueNote
 			// CurrentLineNr is 1-based and indexes the rows built by _FillScript. If the parsed
 			// script has more lines than the grid rows, this index falls outside the grid.
 			if (_script.Started)
-				gridScript.Rows[_script.CurrentLineNr-1].Cells[0].Selected = true;
+				gridScript.CurrentCell = gridScript.Rows[_script.CurrentLineNr-1].Cells[0];
 			else
 				gridScript.ClearSelection();
 
@@ -625,7 +625,6 @@ namespace BlueNote
 			this.gridScript.ReadOnly = true;
 			this.gridScript.RowHeadersVisible = false;
 			this.gridScript.RowHeadersWidth = 40;
-			this.gridScript.RowTemplate.Height = 16;
 			this.gridScript.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.gridScript.Size = new System.Drawing.Size(452, 255);
 			this.gridScript.TabIndex = 2;
