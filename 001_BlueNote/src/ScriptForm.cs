@@ -447,6 +447,9 @@ namespace BlueNote
 			{
 				tabScript.SelectTab(pageOutput);
 				_ReportError(exc);
+
+				_UpdateControlsState();
+				((MainFrame)this.MdiParent).NotifyMenuChanged();
 			}
 		}
 
