@@ -755,7 +755,7 @@ void Arithmetic8bGPre(Image *dst, Image *src2, int x, int y, int xb, int yb, flo
     if (src2) arith_region(dst, NULL, src2, &k, 1, opnum, x, y, xb, yb);
 }
 
-/* ---- gray morphology: min (erosion) or max (dilation) over an element; outside pixels ignored ---- */
+/* ---- gray morphology: min (erosion) or max (dilation) over an element; outside, the edge pixels repeat ---- */
 
 /*
  * Over the region of dst: dst(x, y) = min or max of src(x + dx[i], y + dy[i]). An empty element
@@ -771,7 +771,8 @@ static void rank(Image *dst, Image *src, int x, int y, int xb, int yb, const int
             int m = dilate ? 0 : 255;
             for (int e = 0; e < n; e++) {
                 int u = i + dx[e], v = j + dy[e];
-                if (u < 0 || v < 0 || u >= in->width || v >= in->height) continue;
+                u = u < 0 ? 0 : u >= in->width ? in->width - 1 : u;
+                v = v < 0 ? 0 : v >= in->height ? in->height - 1 : v;
                 int p = row(in, v)[u];
                 if (dilate ? p > m : p < m) m = p;
             }
