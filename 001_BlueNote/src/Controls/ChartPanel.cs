@@ -409,7 +409,7 @@ namespace BlueNote.Controls
             // ChartPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.grpFunction);
             this.Name = "ChartPanel";
             this.Size = new System.Drawing.Size(261, 343);

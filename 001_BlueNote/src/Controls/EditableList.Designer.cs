@@ -124,7 +124,7 @@ namespace BlueNote.Controls
             // EditableList
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.grpItems);
             this.Name = "EditableList";
             this.Size = new System.Drawing.Size(212, 205);

@@ -59,7 +59,7 @@ namespace BlueNote.Controls
             // ImageName
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.grpImage);
             this.Name = "ImageName";
             this.Size = new System.Drawing.Size(212, 46);

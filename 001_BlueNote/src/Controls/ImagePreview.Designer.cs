@@ -84,7 +84,7 @@ namespace BlueNote.Controls
             // ImagePreview
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.grpCurrentImage);
             this.Controls.Add(this.grpSourceImage);
             this.Name = "ImagePreview";

@@ -161,7 +161,7 @@ namespace BlueNote.Controls
 			// MorphoOperation
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.grpOperation);
 			this.Name = "MorphoOperation";
 			this.Size = new System.Drawing.Size(212, 122);

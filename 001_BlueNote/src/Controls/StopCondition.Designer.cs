@@ -101,7 +101,7 @@ namespace BlueNote.Controls
 			// StopCondition
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.grpStopCondition);
 			this.Name = "StopCondition";
 			this.Size = new System.Drawing.Size(212, 94);

@@ -655,7 +655,7 @@ namespace BlueNote.Controls
             // UserKernel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.grpDelta);
             this.Controls.Add(this.grpDenominator);
             this.Controls.Add(this.grpStrel);

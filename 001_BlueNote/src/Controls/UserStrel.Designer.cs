@@ -371,7 +371,7 @@ namespace BlueNote.Controls
             // UserStrel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF (6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add (this.grpStrel);
             this.Name = "UserStrel";
             this.Size = new System.Drawing.Size (259, 312);
