@@ -103,7 +103,6 @@ namespace BlueNote.Controls
 			this.numSize.Name = "numSize";
 			this.numSize.Size = new System.Drawing.Size(138, 20);
 			this.numSize.TabIndex = 2;
-			this.numSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numSize.Value = new decimal(new int[] {
             1,
             0,
