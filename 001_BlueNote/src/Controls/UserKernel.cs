@@ -212,6 +212,8 @@ namespace BlueNote.Controls
             // after another. In that case nothing is marked.
             if (_center.X < gridKernel.ColumnCount && _center.Y < gridKernel.RowCount)
             {
+                // A style of its own: under Mono the cells share their template's style object.
+                gridKernel[_center.X, _center.Y].Style = new DataGridViewCellStyle(_tplcell.Style);
                 if (mark == true)
                 {
                     gridKernel[_center.X, _center.Y].Style.BackColor = Color.DarkGreen;

@@ -273,6 +273,8 @@ namespace BlueNote.Controls
 			// before the centre spinner catches up; the check avoids an out-of-range index.
 			if (_center.X < gridStrel.ColumnCount && _center.Y < gridStrel.RowCount)
 			{	// obligatoire pour la transition
+				// A style of its own: under Mono the cells share their template's style object.
+				gridStrel [_center.X, _center.Y].Style = new DataGridViewCellStyle (_tplcell.Style);
 				if (mark)
 				{
 					gridStrel [_center.X, _center.Y].Style.BackColor = Color.DarkGreen;
