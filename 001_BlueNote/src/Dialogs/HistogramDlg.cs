@@ -48,10 +48,11 @@ namespace BlueNote.Dialogs
 			_DrawHistogram();
 		}
 
-		private CheckBox _NewCheckBox(string text, int left)
+		private CheckBox _NewCheckBox(string name, string text, int left)
 		{
 			CheckBox chk = new CheckBox();
 			chk.AutoSize = true;
+			chk.Name = name;
 			chk.Location = new Point(left, 222);
 			chk.Text = text;
 			chk.Checked = true;
@@ -62,11 +63,11 @@ namespace BlueNote.Dialogs
 		private void InitializeComponent()
 		{
 			this.pictHistogram = new PictureBox();
-			this.chkRed = _NewCheckBox("&Red", 12);
-			this.chkGreen = _NewCheckBox("&Green", 72);
-			this.chkBlue = _NewCheckBox("&Blue", 142);
-			this.chkGray = _NewCheckBox("Gr&ay", 202);
-			this.chkFill = _NewCheckBox("&Fill", 262);
+			this.chkRed = _NewCheckBox("chkRed", "&Red", 12);
+			this.chkGreen = _NewCheckBox("chkGreen", "&Green", 72);
+			this.chkBlue = _NewCheckBox("chkBlue", "&Blue", 142);
+			this.chkGray = _NewCheckBox("chkGray", "Gr&ay", 202);
+			this.chkFill = _NewCheckBox("chkFill", "&Fill", 262);
 			this.lblMinMax = new Label();
 			this.cmdClose = new Button();
 			((System.ComponentModel.ISupportInitialize)(this.pictHistogram)).BeginInit();
