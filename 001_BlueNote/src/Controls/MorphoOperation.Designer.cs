@@ -103,7 +103,6 @@ namespace BlueNote.Controls
 			this.numSize.Name = "numSize";
 			this.numSize.Size = new System.Drawing.Size(138, 20);
 			this.numSize.TabIndex = 2;
-			this.numSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.numSize.Value = new decimal(new int[] {
             1,
             0,
@@ -161,7 +160,7 @@ namespace BlueNote.Controls
 			// MorphoOperation
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.Controls.Add(this.grpOperation);
 			this.Name = "MorphoOperation";
 			this.Size = new System.Drawing.Size(212, 122);
