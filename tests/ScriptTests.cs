@@ -178,10 +178,10 @@ namespace BlueNote.Tests
         [InlineData("image_arithmetic(\"sub\", a, 10)", "a_calc_sub.bmp, 6x4", 0, 0, 0, 10, 20)]
         [InlineData("image_arithmetic(\"sub\", 255, 200, 100, a)", "a_calc_sub.bmp, 6x4", 1, 0, 55, 100, 50)]
         [InlineData("image_arithmetic(\"sub\", 30, a)", "a_calc_sub.bmp, 6x4", 0, 0, 20, 10, 0)]
-        [InlineData("image_arithmetic(\"mul\", a, 255.0, 127.5, 51.0)", "a_calc_mul.bmp, 6x4", 1, 0, 200, 50, 10)]
-        [InlineData("image_arithmetic(\"div\", a, 127.5)", "a_calc_div.bmp, 6x4", 1, 0, 255, 200, 100)]
-        [InlineData("image_arithmetic(\"div\", 2.0, 4.0, 6.0, a)", "a_calc_div.bmp, 6x4", 0, 0, 51, 51, 51)]
-        [InlineData("image_arithmetic(\"mul\", 51.0, a)", "a_calc_mul.bmp, 6x4", 0, 0, 2, 4, 6)]
+        [InlineData("image_arithmetic(\"mul\", a, 1.0, 0.5, 0.2)", "a_calc_mul.bmp, 6x4", 1, 0, 200, 50, 10)]
+        [InlineData("image_arithmetic(\"div\", a, 0.5)", "a_calc_div.bmp, 6x4", 1, 0, 255, 200, 100)]
+        [InlineData("image_arithmetic(\"div\", 0.02, 0.04, 0.06, a)", "a_calc_div.bmp, 6x4", 0, 0, 130, 130, 130)]
+        [InlineData("image_arithmetic(\"mul\", 0.5, a)", "a_calc_mul.bmp, 6x4", 0, 0, 5, 10, 15)]
         public void ImageFunctionsOpenTheirResultInANewWindow(string call, string shown, int x, int y, int r, int g, int b)
         {
             int before = Gui(() => frame.MdiChildren.Length);

@@ -672,7 +672,10 @@ static void threshold(Image *dst, Image *src, int bpp, int x, int y, int xb, int
 void Threshold24b(Image *dst, Image *src, int x, int y, int xb, int yb, int t) { threshold(dst, src, 24, x, y, xb, yb, t); }
 void Threshold8bG(Image *dst, Image *src, int x, int y, int xb, int yb, int t) { threshold(dst, src, 8, x, y, xb, yb, t); }
 
-/* One channel value of a op b; operands are pixel values 0..255, so mul and div are scaled by 255. */
+/*
+ * One channel value of a op b; operands are pixel values 0..255, so mul and div are scaled by 255.
+ * A constant in mul or div is a factor: arith_region hands it in multiplied by 255.
+ */
 static unsigned char arith(int op, double a, double b)
 {
     double v;
@@ -709,8 +712,9 @@ static void arith_region(Image *dst, Image *a, Image *b, const float *k, int n, 
         for (int i = x; i < xb; i++) {
             double va[3], vb[3];
             for (int c = 0; c < n; c++) {
-                va[c] = a ? row(a, j)[n * i + c] : k[c];
-                vb[c] = b ? row(b, j)[n * i + c] : k[c];
+                double kc = k ? ((op == OP_MUL || op == OP_DIV) ? 255 * k[c] : k[c]) : 0;
+                va[c] = a ? row(a, j)[n * i + c] : kc;
+                vb[c] = b ? row(b, j)[n * i + c] : kc;
             }
             if (n == 3 && (op == OP_DARKEST || op == OP_LIGHTEST)) {
                 double la = 0.114 * va[0] + 0.587 * va[1] + 0.299 * va[2];
