@@ -49,6 +49,7 @@ GpStatus GdipGetImageEncodersSize(unsigned *count, unsigned *size);
 GpStatus GdipGetImageEncoders(unsigned count, unsigned size, ImageCodecInfo *encoders);
 GpStatus GdipGetImageRawFormat(void *image, GUID *format);
 GpStatus GdipGetImagePixelFormat(void *image, int *format);
+GpStatus GdipGetImageFlags(void *image, unsigned *flags);
 GpStatus GdipGetImageWidth(void *image, unsigned *width);
 GpStatus GdipGetImageHeight(void *image, unsigned *height);
 GpStatus GdipSetImagePalette(void *image, const ColorPalette *palette);
@@ -63,6 +64,7 @@ GpStatus GdipSetInterpolationMode(void *graphics, int mode);
 GpStatus GdipSetPixelOffsetMode(void *graphics, int mode);
 GpStatus GdipDrawImageRectI(void *graphics, void *image, int x, int y, int w, int h);
 
+#define FLAG_RGB        0x00000010 /* ImageFlagsColorSpaceRGB */
 #define PF_INDEXED      0x00010000
 #define PF_8BPP_INDEXED 0x00030803
 #define PF_16BPP_GRAY   0x00101004
@@ -287,19 +289,21 @@ static int format_of(const GUID *raw)
     return FMT_UNKNOWN;
 }
 
-/* Copies a decoded bitmap in; indexed or gray pictures whose colours are all gray stay 8 bit. */
+/* Copies a decoded bitmap in; indexed or gray pictures whose colours are all gray stay 8 bit.
+   libgdiplus decodes a gray png as 32 bit, without the RGB colour space flag. */
 static int read_bitmap(Image *im, void *bmp)
 {
-    unsigned w = 0, h = 0;
+    unsigned w = 0, h = 0, flags = 0;
     int pf = 0;
     BitmapData data;
     GdipGetImageWidth(bmp, &w);
     GdipGetImageHeight(bmp, &h);
     GdipGetImagePixelFormat(bmp, &pf);
+    GdipGetImageFlags(bmp, &flags);
     GpRect rect = { 0, 0, (int)w, (int)h };
     if (GdipBitmapLockBits(bmp, &rect, LOCK_READ, PF_24BPP_RGB, &data) != 0) return 0;
 
-    int gray = (pf & PF_INDEXED) || pf == PF_16BPP_GRAY;
+    int gray = (pf & PF_INDEXED) || pf == PF_16BPP_GRAY || !(flags & FLAG_RGB);
     for (unsigned y = 0; gray && y < h; y++) {
         const unsigned char *p = (const unsigned char *)data.Scan0 + (size_t)y * data.Stride;
         for (unsigned x = 0; x < w; x++, p += 3)
