@@ -70,8 +70,7 @@ namespace BlueNote
         }
 
         /// <summary>
-        /// Bounds are inclusive on all four sides, so a point exactly on Right or Bottom counts as
-        /// over the image.
+        /// Right and Bottom lie just outside the image, like Rectangle.Contains.
         /// </summary>
         public bool IsOverImage(Point p)
         {
@@ -83,11 +82,11 @@ namespace BlueNote
             {
                 return false;
             }
-            if (p.X > _area.Right)
+            if (p.X >= _area.Right)
             {
                 return false;
             }
-            if (p.Y > _area.Bottom)
+            if (p.Y >= _area.Bottom)
             {
                 return false;
             }
@@ -107,9 +106,9 @@ namespace BlueNote
             int xn = x + _form.HorizontalScroll.Value;
             y += _form.VerticalScroll.Value;
 
-            // Adding 0.5 rounds to nearest; at 200% zoom, screen offset 3 maps to pixel 2.
-            xn = (int)(xn * 100.0 / _zoom + 0.5);
-            y = (int)(y * 100.0 / _zoom + 0.5);
+            // The pixel the point lies in; at 200% zoom, screen offsets 2 and 3 map to pixel 1.
+            xn = (int)(xn * 100.0 / _zoom);
+            y = (int)(y * 100.0 / _zoom);
             return new Point(xn, y);
         }
 
