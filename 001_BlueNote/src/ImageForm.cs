@@ -138,6 +138,8 @@ namespace BlueNote
 		{
 			MainFrame frm = (MainFrame)this.MdiParent;
 			frm.SetDocumentName(this.DocName);
+			// Mono raises no MdiChildActivate when a child is activated by its title bar.
+			frm.UpdateWindowAfterOperation();
 		}
 
 		private void ImageForm_Deactivate(object sender, EventArgs e)
