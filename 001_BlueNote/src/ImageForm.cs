@@ -547,14 +547,15 @@ namespace BlueNote
 			try
 			{
 				// With no saved path yet, this falls back to the dialog. The result of SaveAs is
-				// passed on, so a cancel returns false.
+				// passed on, so a cancel returns false. Otherwise the format follows the saved
+				// path's extension, as after Save As.
 				if (this._image.PathSaved == null)
 				{
 					return this.SaveAs();
 				}
 				else
 				{
-					this._SaveImage(this._image.PathSaved, this._image.Format);
+					this.SaveAs(this._image.PathSaved);
 				}
 
 				return true;
