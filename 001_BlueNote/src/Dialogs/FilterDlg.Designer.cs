@@ -55,7 +55,6 @@ namespace BlueNote.Dialogs {
             this.udValue.Name = "udValue";
             this.udValue.Size = new System.Drawing.Size(200, 20);
             this.udValue.TabIndex = 0;
-            this.udValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.udValue.Value = new decimal(new int[] {
             2,
             0,
