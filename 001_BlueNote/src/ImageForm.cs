@@ -138,6 +138,8 @@ namespace BlueNote
 		{
 			MainFrame frm = (MainFrame)this.MdiParent;
 			frm.SetDocumentName(this.DocName);
+			// Mono raises no MdiChildActivate when a child is activated by its title bar.
+			frm.UpdateWindowAfterOperation();
 		}
 
 		private void ImageForm_Deactivate(object sender, EventArgs e)
@@ -545,14 +547,15 @@ namespace BlueNote
 			try
 			{
 				// With no saved path yet, this falls back to the dialog. The result of SaveAs is
-				// passed on, so a cancel returns false.
+				// passed on, so a cancel returns false. Otherwise the format follows the saved
+				// path's extension, as after Save As.
 				if (this._image.PathSaved == null)
 				{
 					return this.SaveAs();
 				}
 				else
 				{
-					this._SaveImage(this._image.PathSaved, this._image.Format);
+					this.SaveAs(this._image.PathSaved);
 				}
 
 				return true;
