@@ -55,6 +55,8 @@ namespace BlueNote
 		private void ScriptForm_Activated(object sender, EventArgs e)
 		{
 			((MainFrame)this.MdiParent).SetDocumentName(this.DocName);
+			// Mono raises no MdiChildActivate when a child is activated by its title bar.
+			((MainFrame)this.MdiParent).UpdateWindowAfterOperation();
 		}
 
 		private void ScriptForm_Deactivate(object sender, EventArgs e)
