@@ -109,6 +109,8 @@ namespace BlueNote.Tests
         [InlineData("integer a;\r\nstring b, a;", 2, 11, "Variable 'a' is already declared")]
         [InlineData("integer a;\r\n  a = mt_nothing(1);", 2, 7, "Undeclared function 'mt_nothing'")]
         [InlineData("integer a;\r\n  a = mt_twice(\"x\");", 2, 7, "No function mt_twice(string)")]
+        [InlineData("integer n;\r\nn = 2.5;", 2, 5, "Incompatible types")]
+        [InlineData("integer n;\r\nn = ;", 2, 5, "Expression expected")]
         public void SyntaxErrorsGiveLineAndChar(string text, int line, int chr, string message)
         {
             SyntaxErrorException e = Assert.Throws<SyntaxErrorException>(() => MtFunctions.Parse(text));

@@ -390,6 +390,8 @@ namespace BlueNote.Tests
             ScriptForm f = Scripts("image a, r;\r\n" + Open + "\r\nr = image_mean(a, 0);\r\n");
             Gui(() => f.cmdRun_Click(null, EventArgs.Empty));
             Assert.Contains("Function 'image_mean' failed", Output(f));
+            // The failing line is marked when the user opens the running tab, hidden during Run.
+            Gui(() => Field<TabControl>(f, "tabScript").SelectTab(Field<TabPage>(f, "pageRun")));
             Assert.Equal(new[] { 2 }, Gui(() => Marked(f)));
             Assert.True(Enabled(f, "cmdRestart"));
         }

@@ -49,6 +49,9 @@ namespace BlueNote
 			txtScript.Text = _orginalScript;
 			_isModified = false;
 			this.Text = this.DocTitle;
+			// Mono moves the grid's current cell to the first row when the grid's handle is made,
+			// as the Run tab is first shown; made now, the line that a Run marks stays marked.
+			gridScript.Handle.ToInt64();
 			_UpdateControlsState();
 		}
 

@@ -49,21 +49,22 @@ namespace Mitenix.Commands
             // expression's token range.
             tokens.MarkStart();
 
-            do { } while(tokens.NextToken().Type!=TypeOfToken.End);
+            while(tokens.Current.Type!=TypeOfToken.End) tokens.NextToken();
 
             expr_toks = tokens.GetTokens();
+            Position exprStart = expr_toks.First.StartPos;
 
             expression = (CommandExpression)
                 CommandExpression.Parse(expr_toks, context);
 
             // "x = ;" parses as an empty expression and is rejected here.
             if(expression.Type == TypeOfCommand.Empty)
-                throw new SyntaxErrorException(expr_toks.First.StartPos,
+                throw new SyntaxErrorException(exprStart,
                     TypeOfError.ExpectedExpression);
 
             // Types must match exactly; no implicit conversion is done.
             if(expression.ReturnType != v.Type)
-                throw new SyntaxErrorException(expr_toks.First.StartPos, 
+                throw new SyntaxErrorException(exprStart, 
                     TypeOfError.IncompatibleTypes, v.Type, expression.ReturnType);
 
             return new CommandAssign(v.Name, 

@@ -70,9 +70,10 @@ namespace Mitenix.Tokens
             _tokens = t._tokens;
             _begin = begin;
             _end = end;
-            // Math.Max keeps the index valid for an empty range, so the synthetic End token takes
-            // its position from the last real token.
-            _endtoken = new Token(TypeOfToken.End, "", t._tokens[Math.Max(_begin, _end)].EndPos);
+            // The synthetic End token stands just after the last real token, or, for an empty
+            // range, where the range's first token would start.
+            _endtoken = new Token(TypeOfToken.End, "",
+                _end < _begin ? t._tokens[_begin].StartPos : t._tokens[_end].EndPos);
             _first = _begin; _current = _begin;
         }
 
