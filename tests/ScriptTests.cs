@@ -41,10 +41,11 @@ namespace BlueNote.Tests
                 f = new MainFrame();
                 f.Show();
                 ready.Set();
+                // Pumps only for a test's work: Mono's X11 driver crashes when two threads pump
+                // at once, and the other test classes' windows live on other threads.
                 for (;;)
                 {
-                    Action a;
-                    if (queue.TryTake(out a, 10)) a();
+                    queue.Take()();
                     Application.DoEvents();
                 }
             });
