@@ -39,7 +39,7 @@ namespace BlueNote.Tests
                 catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
                 done.Set();
             });
-            done.Wait();
+            if (!done.Wait(60000)) throw new TimeoutException("the window thread did not answer");
             if (error != null) error.Throw();
         }
 
@@ -479,6 +479,51 @@ namespace BlueNote.Tests
                 });
                 Assert.Equal(rgb, App.Rgb(app.Active.Image, 0, 0));
                 Assert.Equal(type, new BlueNoteSettings().ImageCalculatorDlg_Type);
+            });
+        }
+
+        [Fact]
+        public void AFailingKeyShowsTheErrorDialogAndContinueKeepsTheProgram()
+        {
+            App.Run(app =>
+            {
+                app.Open(app.ColorPath);
+                Application.ThreadException += Program.OnThreadException;
+                try
+                {
+                    // Escape in Image Calculator with an empty Value box: its closing fails to
+                    // parse the box, in the key step that Mono's loop does outside its guard.
+                    app.Answer("Cancel", () => app.Click("miImageCalculator"), dlg =>
+                    {
+                        TextBox value = App.Get<TextBox>(dlg, "txtValue1");
+                        value.Text = "";
+                        Message escape = Message.Create(value.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                        // The answering timer is busy here, so the error dialog gets one of its own.
+                        bool shown = false;
+                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                        timer.Tick += (s, e) =>
+                        {
+                            foreach (ThreadExceptionDialog box in Application.OpenForms.OfType<ThreadExceptionDialog>().ToList())
+                            {
+                                shown = true;
+                                box.DialogResult = DialogResult.Ignore;
+                            }
+                        };
+                        timer.Start();
+                        // A menu of an earlier test's window, closed since, can still hold Mono's keys.
+                        typeof(Application).GetField("keyboard_capture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                        try
+                        {
+                            Assert.True(new Program.KeyExceptionFilter().PreFilterMessage(ref escape));
+                            Assert.True(shown);
+                            Assert.True(dlg.Visible);
+                            Assert.Equal(DialogResult.None, dlg.DialogResult);
+                        }
+                        finally { timer.Dispose(); value.Text = "1"; }
+                    });
+                }
+                finally { Application.ThreadException -= Program.OnThreadException; }
+                Assert.Single(app.Frame.MdiChildren);
             });
         }
 

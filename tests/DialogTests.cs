@@ -136,10 +136,14 @@ namespace BlueNote.Tests
             Assert.NotEqual(Color.DarkGreen, grid[0, 0].Style.BackColor);
             Assert.True(Find<GroupBox>(dlg, "grpDelta").Bottom <= Find<UserKernel>(dlg, "ctrlUserKernel").ClientSize.Height);
             Find<Button>(dlg, "cmdClearAll").PerformClick();
-            grid[2, 1].Value = "1";
-            Find<TextBox>(dlg, "txtDenominator").Text = "1";
+            // A weight typed into a cell that Clear all has set.
+            grid.CurrentCell = grid[2, 1];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "0.5";
+            Assert.True(grid.EndEdit());
+            Find<TextBox>(dlg, "txtDenominator").Text = "0.5";
             // The text the menu handler keeps in ConvolveDlg_Kernel.
-            Assert.Equal("3,3,2,2,0,0,0,0,0,1,0,0,0,1,0", dlg.Kernel.ToString());
+            Assert.Equal("3,3,2,2,0,0,0,0,0,0.5,0,0,0,0.5,0", dlg.Kernel.ToString());
             ImageForm result = dlg.ImageForm.Convolve(dlg.Kernel, false, true);
             Assert.Equal("dot_conv.png", result.DocName);
             Assert.Equal("..... .#... .....", Picture(result.Image));
@@ -220,6 +224,24 @@ namespace BlueNote.Tests
             // A MOL that does not parse gives no result; the menu handler then says so.
             history.Text = "zzz";
             Assert.Null(dlg.InputImage.PerformMorphology(dlg.Mol, false, true));
+        }
+
+        [Fact]
+        public void ElementEditorTogglesEveryClickedCellAndTakesNoTyping()
+        {
+            MorphoStrelEditDlg ed = Show(new MorphoStrelEditDlg(false) { Strel = Strel.Parse("3,3,2,2,000,010,000") });
+            DataGridView grid = Find<DataGridView>(ed, "gridStrel");
+            Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            // The first cell is the current one; each click toggles it.
+            foreach (string value in new[] { "1", "0" })
+            {
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { click });
+                Assert.False(grid.IsCurrentCellInEditMode);
+                Assert.Equal(value, grid[0, 0].Value.ToString());
+            }
+            Assert.False(grid.BeginEdit(true));
         }
 
         [Fact]

@@ -2796,7 +2796,8 @@ public class MainFrame : System.Windows.Forms.Form
 		// 
 		// tssMouseRGB
 		// 
-		this.tssMouseRGB.AutoSize = false;
+		// Sized to its text: a fixed width cut off the blue value in Mono's font.
+		this.tssMouseRGB.AutoSize = true;
 		this.tssMouseRGB.BorderSides = ((System.Windows.Forms.ToolStripStatusLabelBorderSides)((((System.Windows.Forms.ToolStripStatusLabelBorderSides.Left | System.Windows.Forms.ToolStripStatusLabelBorderSides.Top)
 						| System.Windows.Forms.ToolStripStatusLabelBorderSides.Right)
 						| System.Windows.Forms.ToolStripStatusLabelBorderSides.Bottom)));

@@ -180,8 +180,9 @@ namespace BlueNote.Controls
                 for (int y = 0; y < gridKernel.RowCount; y++)
                 {
                     // New cells get 0 so that every Value is non-null for the ToString calls in
-                    // _GetKernel and the button handlers.
-                    gridKernel.Rows[y].Cells[x].Value = 0;
+                    // _GetKernel and the button handlers. Text, as from the settings: Mono parses
+                    // what is typed into a cell by the type of the cell's value.
+                    gridKernel.Rows[y].Cells[x].Value = "0";
                 }
             }
 
@@ -197,9 +198,11 @@ namespace BlueNote.Controls
                 for (int x = 0; x < gridKernel.ColumnCount; x++)
                 {
                     // Cells in new rows are filled for the same reason as new columns.
-                    gridKernel.Rows[y].Cells[x].Value = 0;
+                    gridKernel.Rows[y].Cells[x].Value = "0";
                 }
             }
+            // Mono does not repaint what removed columns leave.
+            gridKernel.Invalidate();
         }
 
         /// <summary>
@@ -280,7 +283,7 @@ namespace BlueNote.Controls
             {
                 for (int i = 0; i < gridKernel.Rows[j].Cells.Count; i++)
                 {
-                    gridKernel.Rows[j].Cells[i].Value = 0;
+                    gridKernel.Rows[j].Cells[i].Value = "0";
                 }
             }
         }
@@ -291,7 +294,7 @@ namespace BlueNote.Controls
             {
                 for (int i = 0; i < gridKernel.Rows[j].Cells.Count; i++)
                 {
-                    gridKernel.Rows[j].Cells[i].Value = 1;
+                    gridKernel.Rows[j].Cells[i].Value = "1";
                 }
             }
         }

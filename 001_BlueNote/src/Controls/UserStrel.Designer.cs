@@ -360,6 +360,8 @@ namespace BlueNote.Controls
             this.gridStrel.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridStrel.ColumnHeadersVisible = false;
             this.gridStrel.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
+            // Mono opens an editor in the current cell despite EditProgrammatically; cells change by clicks only.
+            this.gridStrel.ReadOnly = true;
             this.gridStrel.Location = new System.Drawing.Point (6, 106);
             this.gridStrel.Name = "gridStrel";
             this.gridStrel.RowHeadersVisible = false;
