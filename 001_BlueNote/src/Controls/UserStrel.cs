@@ -264,6 +264,8 @@ namespace BlueNote.Controls
 					}
 				}
 			}
+			// Mono does not repaint what removed columns leave.
+			gridStrel.Invalidate ();
 		}
 //----------------------------------------------------------------------------
 // Cette fonction met maquer le centre dans le Gestionnaire.
