@@ -236,8 +236,7 @@ namespace BlueNote.Tests
             // The first cell is the current one; each click toggles it.
             foreach (string value in new[] { "1", "0" })
             {
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(grid, new object[] { click });
+                App.Call(grid, "OnMouseDown", click);
                 Assert.False(grid.IsCurrentCellInEditMode);
                 Assert.Equal(value, grid[0, 0].Value.ToString());
             }
