@@ -274,6 +274,7 @@ namespace BlueNote.Tests
         [InlineData("miFileCloseAll", "NoForAll", false)]
         [InlineData("miFileExit", "NoForAll", false)]
         [InlineData("miFileExit", "Cancel", true)]
+        [InlineData("miFileExit", "YesForAll", false)]
         public void CloseAllAndExitAskOnceForAll(string item, string answer, bool staysOpen)
         {
             App.Run(app =>
@@ -282,8 +283,10 @@ namespace BlueNote.Tests
                 app.Click("miImageInvert");
                 app.Open(app.GrayPath);
                 app.Click("miImageInvert");
+                // An unchanged new script is not saved, also after Yes to all.
+                app.Click("miScriptNew");
                 app.Answer(answer, () => app.Click(item));
-                Assert.Equal(staysOpen ? 2 : 0, app.Frame.MdiChildren.Length);
+                Assert.Equal(staysOpen ? 3 : 0, app.Frame.MdiChildren.Length);
                 Assert.Equal(staysOpen || item == "miFileCloseAll", app.Frame.Visible);
                 Assert.Equal(MainFrame.CloseStatus.Standard, app.Frame.CloseAllStatus);
             });
@@ -482,6 +485,26 @@ namespace BlueNote.Tests
             });
         }
 
+        [Theory]
+        [InlineData(typeof(ImageCalculatorDlg), "ImageCalculatorDlg_")]
+        [InlineData(typeof(ArithmeticDlg), "ArithmeticDlg_")]
+        public void ACalculatorCancelledWhileABoxHoldsNoNumberKeepsTheStoredValue(Type type, string prefix)
+        {
+            App.Run(app =>
+            {
+                app.Open(app.ColorPath);
+                float stored = (float)new BlueNoteSettings()[prefix + "V1"];
+                using (Form dlg = (Form)Activator.CreateInstance(type))
+                    app.Answer("Cancel", () => dlg.ShowDialog(app.Frame), box =>
+                    {
+                        App.Get<TextBox>(box, "txtR1").Text = "7";
+                        App.Get<TextBox>(box, "txtValue1").Text = "x";
+                    });
+                Assert.Equal(7f, new BlueNoteSettings()[prefix + "R1"]);
+                Assert.Equal(stored, new BlueNoteSettings()[prefix + "V1"]);
+            });
+        }
+
         [Fact]
         public void AFailingKeyShowsTheErrorDialogAndContinueKeepsTheProgram()
         {
@@ -491,36 +514,42 @@ namespace BlueNote.Tests
                 Application.ThreadException += Program.OnThreadException;
                 try
                 {
-                    // Escape in Image Calculator with an empty Value box: its closing fails to
-                    // parse the box, in the key step that Mono's loop does outside its guard.
-                    app.Answer("Cancel", () => app.Click("miImageCalculator"), dlg =>
+                    // Escape in a dialog whose closing fails, in the key step that Mono's loop does
+                    // outside its guard.
+                    bool fail = true;
+                    using (Form form = new Form())
                     {
-                        TextBox value = App.Get<TextBox>(dlg, "txtValue1");
-                        value.Text = "";
-                        Message escape = Message.Create(value.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
-                        // The answering timer is busy here, so the error dialog gets one of its own.
-                        bool shown = false;
-                        var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                        timer.Tick += (s, e) =>
+                        Button cancel = new Button { DialogResult = DialogResult.Cancel };
+                        form.Controls.Add(cancel);
+                        form.CancelButton = cancel;
+                        form.FormClosing += (s, e) => { if (fail) throw new FormatException(); };
+                        app.Answer("Cancel", () => form.ShowDialog(app.Frame), dlg =>
                         {
-                            foreach (ThreadExceptionDialog box in Application.OpenForms.OfType<ThreadExceptionDialog>().ToList())
+                            Message escape = Message.Create(cancel.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                            // The answering timer is busy here, so the error dialog gets one of its own.
+                            bool shown = false;
+                            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                            timer.Tick += (s, e) =>
                             {
-                                shown = true;
-                                box.DialogResult = DialogResult.Ignore;
+                                foreach (ThreadExceptionDialog box in Application.OpenForms.OfType<ThreadExceptionDialog>().ToList())
+                                {
+                                    shown = true;
+                                    box.DialogResult = DialogResult.Ignore;
+                                }
+                            };
+                            timer.Start();
+                            // A menu of an earlier test's window, closed since, can still hold Mono's keys.
+                            typeof(Application).GetField("keyboard_capture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                            try
+                            {
+                                Assert.True(new Program.KeyExceptionFilter().PreFilterMessage(ref escape));
+                                Assert.True(shown);
+                                Assert.True(dlg.Visible);
+                                Assert.Equal(DialogResult.None, dlg.DialogResult);
                             }
-                        };
-                        timer.Start();
-                        // A menu of an earlier test's window, closed since, can still hold Mono's keys.
-                        typeof(Application).GetField("keyboard_capture", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                        try
-                        {
-                            Assert.True(new Program.KeyExceptionFilter().PreFilterMessage(ref escape));
-                            Assert.True(shown);
-                            Assert.True(dlg.Visible);
-                            Assert.Equal(DialogResult.None, dlg.DialogResult);
-                        }
-                        finally { timer.Dispose(); value.Text = "1"; }
-                    });
+                            finally { timer.Dispose(); fail = false; }
+                        });
+                    }
                 }
                 finally { Application.ThreadException -= Program.OnThreadException; }
                 Assert.Single(app.Frame.MdiChildren);

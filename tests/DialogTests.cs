@@ -10,6 +10,7 @@ using BlueNote.Controls;
 using BlueNote.Dialogs;
 using BnFilter;
 using BnFilter.Morpho;
+using BnFilter.Sequence;
 using Xunit;
 
 namespace BlueNote.Tests
@@ -333,6 +334,16 @@ namespace BlueNote.Tests
             Assert.Equal(6, _frame.GetImageDocList().Count);
             Assert.StartsWith("g_gran", Last.DocName);
             Assert.Equal("3", Find<TextBox>(dlg, "txtIteration").Text);
+        }
+
+        [Fact]
+        public void AChartPanelGivenItsChartBeforeItIsShownDrawsItAtLoad()
+        {
+            ChartPanel panel = new ChartPanel();
+            panel.Init("c", "f", new SequenceChart());
+            Show(new Form()).Controls.Add(panel);
+            Application.DoEvents();
+            Assert.Equal(Color.White.ToArgb(), ((Bitmap)Find<PictureBox>(panel, "pictFunction").Image).GetPixel(0, 0).ToArgb());
         }
     }
 }

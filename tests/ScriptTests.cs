@@ -358,13 +358,15 @@ namespace BlueNote.Tests
             Assert.False(Gui(() => f.IsModified));
         }
 
-        [Fact]
-        public void VerifyReportsAMistakeWithItsLineAndCharacter()
+        [Theory]
+        [InlineData("a = image_open(\"x.png\") x;", "Syntax error! line 3, char 25...")]
+        [InlineData("a = {;", "Unknown character '{'")]
+        public void VerifyReportsAMistakeWithItsLineAndCharacter(string line, string report)
         {
-            ScriptForm f = Scripts("// a mistake on line 3\r\nimage a;\r\na = image_open(\"x.png\") x;\r\n");
+            ScriptForm f = Scripts("// a mistake on line 3\r\nimage a;\r\n" + line + "\r\n");
             Gui(() => f.cmdVerify_Click(null, EventArgs.Empty));
             string output = Output(f);
-            Assert.Contains("Syntax error! line 3, char 25...", output);
+            Assert.Contains(report, output);
             // The output box scrolls to its end.
             Assert.Equal(output.Length, Gui(() => Field<TextBox>(f, "txtOutput").SelectionStart));
         }

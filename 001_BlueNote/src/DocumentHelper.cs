@@ -74,7 +74,7 @@ namespace BlueNote
                     }
                     break;
                 case MainFrame.CloseStatus.YesForAll:
-                    if (!doc.Save())
+                    if (doc.IsModified && !doc.Save())
                     {
                         cancel = true;
                     }

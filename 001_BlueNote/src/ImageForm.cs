@@ -586,25 +586,26 @@ namespace BlueNote
 		{
 			try
 			{
-				SaveFileDialog dlg = new SaveFileDialog();
-
-				dlg.FileName = this._GetPathWithoutExtention();
-
-				// SaveFileDialog.FilterIndex is 1-based, so the 0-based position is shifted by
-				// one. An unknown extension gives -1 + 1 = 0.
-				dlg.FilterIndex = this._GetIndexOfExtention() + 1;
-				// The filter is only set after FilterIndex, so the index must match the order of
-				// _filterItems used to build _filterSave.
-				dlg.Filter = ImageForm._filterSave;
-				dlg.OverwritePrompt = true;
-
-				if (dlg.ShowDialog() == DialogResult.OK)
+				using (SaveFileDialog dlg = new SaveFileDialog())
 				{
-					this.SaveAs(dlg.FileName);
-					return true;
-				}
+					dlg.FileName = this._GetPathWithoutExtention();
 
-				return false;
+					// SaveFileDialog.FilterIndex is 1-based, so the 0-based position is shifted by
+					// one. An unknown extension gives -1 + 1 = 0.
+					dlg.FilterIndex = this._GetIndexOfExtention() + 1;
+					// The filter is only set after FilterIndex, so the index must match the order of
+					// _filterItems used to build _filterSave.
+					dlg.Filter = ImageForm._filterSave;
+					dlg.OverwritePrompt = true;
+
+					if (dlg.ShowDialog() == DialogResult.OK)
+					{
+						this.SaveAs(dlg.FileName);
+						return true;
+					}
+
+					return false;
+				}
 			}
 			catch (Exception er)
 			{

@@ -437,9 +437,9 @@ public class MainFrame : System.Windows.Forms.Form
 	/// <param name="c">color under mouse</param>
 	internal void SetMouseOver(int x, int y, Color c)
 	{
-		// The colour box is not repainted here; it picks up the new brush colour on its next
-		// paint.
+		// The colour box is repainted with the new brush colour.
 		_CurrentColorBrush.Color = c;
+		tssColor.Invalidate();
 		tssMouseRGB.Text = string.Format("RGB=({0},{1},{2})", c.R, c.G, c.B);
 		tssMousePosition.Text = string.Format("({0},{1})", x, y);
 	}
@@ -449,6 +449,7 @@ public class MainFrame : System.Windows.Forms.Form
 	internal void SetMouseLeave()
 	{
 		_CurrentColorBrush.Color = Color.Transparent;
+		tssColor.Invalidate();
 		tssMouseRGB.Text = "";
 		tssMousePosition.Text = "";
 	}

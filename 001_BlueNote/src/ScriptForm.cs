@@ -248,23 +248,24 @@ namespace BlueNote
 		{
 			try
 			{
-				SaveFileDialog dlg = new SaveFileDialog();
-
-				dlg.FileName		= _scriptName;
-				dlg.Filter			= _filter;
-				dlg.OverwritePrompt	= true;
-
-				if (dlg.ShowDialog() == DialogResult.OK)
+				using (SaveFileDialog dlg = new SaveFileDialog())
 				{
-					string	path	= dlg.FileName;
+					dlg.FileName		= _scriptName;
+					dlg.Filter			= _filter;
+					dlg.OverwritePrompt	= true;
 
-					_SaveScript(path);
+					if (dlg.ShowDialog() == DialogResult.OK)
+					{
+						string	path	= dlg.FileName;
 
-					return true;
-				}
-				else
-				{
-					return false;
+						_SaveScript(path);
+
+						return true;
+					}
+					else
+					{
+						return false;
+					}
 				}
 			}
 			catch (Exception e)
@@ -283,11 +284,12 @@ namespace BlueNote
 		private void _SaveScript(string path)
 		{
 			// The file is overwritten in full, not appended to. Path, name and modified flag
-			// change only after Write succeeds, so a failed write leaves the previous save target
-			// in place.
+			// change only after Write and Flush succeed, so a failed write leaves the previous save
+			// target in place.
 			using (StreamWriter writer = new StreamWriter(path, false))
 			{
 				writer.Write(txtScript.Text);
+				writer.Flush();
 
 				_pathSaved			= path;
 				_scriptName		= System.IO.Path.GetFileName(path);
@@ -346,7 +348,7 @@ namespace BlueNote
 			else
 				_Report("Error! ...");
 
-			_Report(e.Message);
+			_Report("{0}", e.Message);
 		}
 
 		void _FillScript()

@@ -65,9 +65,10 @@ namespace BlueNote.Controls
         private void ChartPanel_Load(object sender, System.EventArgs e)
         {
             // Each chart gets its own 24-bit bitmap sized to the picture box's client area at
-            // load; UpdateControl draws into these, so it must not run before Load.
+            // load; UpdateControl draws into these, so the chart Init gave is drawn here.
             pictFunction.Image = new Bitmap(pictFunction.ClientRectangle.Width, pictFunction.ClientRectangle.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             pictDerivative.Image = new Bitmap(pictDerivative.ClientRectangle.Width, pictDerivative.ClientRectangle.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            if (_chart != null) UpdateControl();
         }
 
         private void cmdRemoveFirst_Click(object sender, System.EventArgs e)
@@ -170,9 +171,12 @@ namespace BlueNote.Controls
             cmdSaveAsText.Enabled = _chart.Count > 0;
 
             // Both bitmaps are redrawn in place, then invalidated so the picture boxes repaint
-            // them.
-            _chart.Function.Draw(pictFunction.Image as Bitmap);
-            _chart.Derivative.Draw(pictDerivative.Image as Bitmap);
+            // them. Before Load there are no bitmaps yet; Load draws them.
+            if (pictFunction.Image != null)
+            {
+                _chart.Function.Draw(pictFunction.Image as Bitmap);
+                _chart.Derivative.Draw(pictDerivative.Image as Bitmap);
+            }
             pictFunction.Invalidate();
             pictDerivative.Invalidate();
 

@@ -243,10 +243,10 @@ namespace BlueNote.Controls
                 // index 2 selects 1. Removing the only item gives -1, which clears the selection.
                 if (selectedIndex == lstItems.Items.Count) { selectedIndex--; }
                 lstItems.SelectedIndex = selectedIndex;
-            }
 
-            _UpdateButtonState();
-            _PerformEvent(this.ItemListModified);
+                _UpdateButtonState();
+                _PerformEvent(this.ItemListModified);
+            }
         }
     }
 }

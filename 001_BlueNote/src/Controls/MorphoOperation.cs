@@ -381,15 +381,16 @@ namespace BlueNote.Controls
 
 		private void cmdStrelEdit_Click(object sender, EventArgs e)
 		{
-			Dialogs.MorphoStrelEditDlg  dlg = new BlueNote.Dialogs.MorphoStrelEditDlg(false);
-
-			// The current element goes in, and it is replaced only on OK, so a cancel keeps the
-			// old one.
-			dlg.Strel = _strel;
-			if ( dlg.ShowDialog() == DialogResult.OK )
+			using (Dialogs.MorphoStrelEditDlg  dlg = new BlueNote.Dialogs.MorphoStrelEditDlg(false))
 			{
-				_strel = dlg.Strel;
-				_NotifyMolChanged();
+				// The current element goes in, and it is replaced only on OK, so a cancel keeps the
+				// old one.
+				dlg.Strel = _strel;
+				if ( dlg.ShowDialog() == DialogResult.OK )
+				{
+					_strel = dlg.Strel;
+					_NotifyMolChanged();
+				}
 			}
 		}
 		#endregion

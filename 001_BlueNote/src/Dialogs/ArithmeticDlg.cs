@@ -157,15 +157,25 @@ namespace BlueNote.Dialogs
 			var settings = new BlueNoteSettings();
 			settings.ArithmeticDlg_Type = cbType.SelectedIndex;
 			settings.ArithmeticDlg_Op = cbOperation.SelectedIndex;
-			settings.ArithmeticDlg_R1 = float.Parse(txtR1.Text);
-			settings.ArithmeticDlg_G1 = float.Parse(txtG1.Text);
-			settings.ArithmeticDlg_B1 = float.Parse(txtB1.Text);
-			settings.ArithmeticDlg_R2 = float.Parse(txtR2.Text);
-			settings.ArithmeticDlg_G2 = float.Parse(txtG2.Text);
-			settings.ArithmeticDlg_B2 = float.Parse(txtB2.Text);
-			settings.ArithmeticDlg_V1 = float.Parse(txtValue1.Text);
-			settings.ArithmeticDlg_V2 = float.Parse(txtValue2.Text);
+			settings.ArithmeticDlg_R1 = _Parse(txtR1, settings.ArithmeticDlg_R1);
+			settings.ArithmeticDlg_G1 = _Parse(txtG1, settings.ArithmeticDlg_G1);
+			settings.ArithmeticDlg_B1 = _Parse(txtB1, settings.ArithmeticDlg_B1);
+			settings.ArithmeticDlg_R2 = _Parse(txtR2, settings.ArithmeticDlg_R2);
+			settings.ArithmeticDlg_G2 = _Parse(txtG2, settings.ArithmeticDlg_G2);
+			settings.ArithmeticDlg_B2 = _Parse(txtB2, settings.ArithmeticDlg_B2);
+			settings.ArithmeticDlg_V1 = _Parse(txtValue1, settings.ArithmeticDlg_V1);
+			settings.ArithmeticDlg_V2 = _Parse(txtValue2, settings.ArithmeticDlg_V2);
 			settings.Save();
+		}
+
+		/// <summary>
+		/// The number in a box; a box that holds none, as when the dialog closes while its
+		/// validation fails, gives the stored value, which is kept.
+		/// </summary>
+		private static float _Parse(TextBox txt, float stored)
+		{
+			float f;
+			return float.TryParse(txt.Text, out f) ? f : stored;
 		}
 
 		/// <summary>

@@ -158,15 +158,25 @@ namespace BlueNote.Dialogs
 			BlueNoteSettings settings = new BlueNoteSettings();
 			settings.ImageCalculatorDlg_Type = cbType.SelectedIndex;
 			settings.ImageCalculatorDlg_Op = cbOperation.SelectedIndex;
-			settings.ImageCalculatorDlg_R1 = float.Parse(txtR1.Text);
-			settings.ImageCalculatorDlg_G1 = float.Parse(txtG1.Text);
-			settings.ImageCalculatorDlg_B1 = float.Parse(txtB1.Text);
-			settings.ImageCalculatorDlg_R2 = float.Parse(txtR2.Text);
-			settings.ImageCalculatorDlg_G2 = float.Parse(txtG2.Text);
-			settings.ImageCalculatorDlg_B2 = float.Parse(txtB2.Text);
-			settings.ImageCalculatorDlg_V1 = float.Parse(txtValue1.Text);
-			settings.ImageCalculatorDlg_V2 = float.Parse(txtValue2.Text);
+			settings.ImageCalculatorDlg_R1 = _Parse(txtR1, settings.ImageCalculatorDlg_R1);
+			settings.ImageCalculatorDlg_G1 = _Parse(txtG1, settings.ImageCalculatorDlg_G1);
+			settings.ImageCalculatorDlg_B1 = _Parse(txtB1, settings.ImageCalculatorDlg_B1);
+			settings.ImageCalculatorDlg_R2 = _Parse(txtR2, settings.ImageCalculatorDlg_R2);
+			settings.ImageCalculatorDlg_G2 = _Parse(txtG2, settings.ImageCalculatorDlg_G2);
+			settings.ImageCalculatorDlg_B2 = _Parse(txtB2, settings.ImageCalculatorDlg_B2);
+			settings.ImageCalculatorDlg_V1 = _Parse(txtValue1, settings.ImageCalculatorDlg_V1);
+			settings.ImageCalculatorDlg_V2 = _Parse(txtValue2, settings.ImageCalculatorDlg_V2);
 			settings.Save();
+		}
+
+		/// <summary>
+		/// The number in a box; a box that holds none, as when the dialog closes while its
+		/// validation fails, gives the stored value, which is kept.
+		/// </summary>
+		private static float _Parse(TextBox txt, float stored)
+		{
+			float f;
+			return float.TryParse(txt.Text, out f) ? f : stored;
 		}
 
 		/// <summary>

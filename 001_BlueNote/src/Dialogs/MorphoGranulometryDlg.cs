@@ -133,6 +133,7 @@ namespace BlueNote.Dialogs
             rdImageGran.Checked = _mapImages == MapImages.Gran;
             rdImageDeriv.Checked = _mapImages == MapImages.Deriv;
             chkGenNames.Checked = Settings.MorphoGranDlg_GenNames;
+            txtNamePrefix.Enabled = chkGenNames.Checked;
             txtNamePrefix.Text = Settings.MorphoGranDlg_NamePrefix;
 
             _mapType = (MapType)Settings.MorphoGranDlg_MapType;

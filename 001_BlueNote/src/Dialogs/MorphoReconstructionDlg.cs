@@ -184,10 +184,12 @@ namespace BlueNote.Dialogs
             BlueNoteSettings settings = new BlueNoteSettings();
             settings.ReconstructionDlg_Op = cbOperation.SelectedIndex;
             settings.ReconstructionDlg_NoEffect = chkNoEffect.Checked;
-            // With no-effect checked, these store int.MaxValue and 0 rather than the typed values,
-            // and those stored values load back into the text boxes next time.
-            settings.ReconstructionDlg_Epsilon = _Epsilon;
-            settings.ReconstructionDlg_MaxIter = _Max;
+            // The typed values are stored, also with no-effect checked; an unparsable entry stores
+            // what _Epsilon and _Max give for it.
+            double epsilon;
+            int max;
+            settings.ReconstructionDlg_Epsilon = double.TryParse(txtEpsilon.Text, out epsilon) ? epsilon : _Epsilon;
+            settings.ReconstructionDlg_MaxIter = int.TryParse(txtMaxIteration.Text, out max) ? max : _Max;
             settings.Save();
         }
 

@@ -104,19 +104,21 @@ namespace BlueNote.MitenixDef
 		public static void image_histsavetxt(Mitenix.IImage img)
 		{
 			ImageForm f = (img as ImageWrapper).ViewForm as ImageForm;
-			SaveFileDialog sd = new SaveFileDialog();
-			// Suggested name puts ".histogram.csv" after the full document path, so "a.png"
-			// becomes "a.png.histogram.csv".
-			sd.FileName = f.DocPath + ".histogram.csv";
-			sd.Filter = "Coma separated files (*.csv)|*.csv|Text files (*.txt)|*.txt";
-			sd.OverwritePrompt = true;
-			if (sd.ShowDialog() == DialogResult.OK)
+			using (SaveFileDialog sd = new SaveFileDialog())
 			{
-				// The histogram exists only once something has computed it.
-				f.CalcHistogram();
-				using (StreamWriter sw = new StreamWriter(sd.FileName))
+				// Suggested name puts ".histogram.csv" after the full document path, so "a.png"
+				// becomes "a.png.histogram.csv".
+				sd.FileName = f.DocPath + ".histogram.csv";
+				sd.Filter = "Coma separated files (*.csv)|*.csv|Text files (*.txt)|*.txt";
+				sd.OverwritePrompt = true;
+				if (sd.ShowDialog() == DialogResult.OK)
 				{
-					sw.Write(f.ImageHistogram.ToString());
+					// The histogram exists only once something has computed it.
+					f.CalcHistogram();
+					using (StreamWriter sw = new StreamWriter(sd.FileName))
+					{
+						sw.Write(f.ImageHistogram.ToString());
+					}
 				}
 			}
 		}
