@@ -43,9 +43,8 @@ namespace Mitenix
 
         public override int GetHashCode()
         {
-            // The hash is by reference while Equals is by value, so equal positions do not behave
-            // as equal dictionary keys.
-            return base.GetHashCode();
+            // Equal positions have the same offset, so the hash agrees with Equals.
+            return FilePos;
         }
 
         public static bool operator==(Position p1, Position p2)

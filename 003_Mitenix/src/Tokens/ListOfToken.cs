@@ -65,7 +65,7 @@ namespace Mitenix.Tokens
 
         private ListOfToken(ListOfToken t, int begin, int end)
         { 
-            Debug.Assert(end>=begin);
+            Debug.Assert(end>=begin-1);
 
             _tokens = t._tokens;
             _begin = begin;
