@@ -2,6 +2,7 @@ using System.Drawing;
 using Pelrobex;
 using Pelrobex.Draw;
 using Pelrobex.Gen;
+using Pelrobex.Gui;
 using Xunit;
 
 namespace BlueNote.Tests
@@ -24,6 +25,16 @@ namespace BlueNote.Tests
                 // The rising red line ends at the top right corner; the blank area stays white.
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(39, 0).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(2, 1).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void InputIntDialogTakesAValueInTheCallersRangeBeforeItIsShown()
+        {
+            using (InputIntDialog dlg = new InputIntDialog(0, 1000, 10, "Size", "Resize"))
+            {
+                dlg.Value = 500;
+                Assert.Equal(500, dlg.Value);
             }
         }
     }

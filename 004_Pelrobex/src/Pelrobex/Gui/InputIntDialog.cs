@@ -12,7 +12,8 @@ namespace Pelrobex.Gui
     public partial class InputIntDialog : Form
     {
         /// <summary>
-        /// These are held until Load, where they replace the designer range of 0..255.
+        /// The caller's range and step; the constructor, and Load again, put them in place of the
+        /// designer range of 0..255.
         /// </summary>
         int _min;
         int _max;
@@ -46,9 +47,8 @@ namespace Pelrobex.Gui
             }
             set 
             {
-                // Before Load the control still has the designer range 0..255. NumericUpDown
-                // throws ArgumentOutOfRangeException for a value outside its current Minimum and
-                // Maximum.
+                // NumericUpDown throws ArgumentOutOfRangeException for a value outside its
+                // Minimum and Maximum, which hold the caller's range from the constructor on.
                 udValue.Value = value;
             }
         }
@@ -73,6 +73,7 @@ namespace Pelrobex.Gui
             _min = min;
             _max = max;
             _step = step;
+            InputIntDialog_Load(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -109,7 +110,7 @@ namespace Pelrobex.Gui
         /// <param name="e"></param>
         private void InputIntDialog_Load(object sender, EventArgs e)
         {
-            // Applied on Load, so the caller's limits take effect only once the form is shown.
+            // Also called by the constructor, so the caller's limits hold before the form is shown.
             udValue.Minimum = _min;
             udValue.Maximum = _max;
             udValue.Increment = _step;
