@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using Pelrobex;
 using Pelrobex.Draw;
@@ -26,6 +27,27 @@ namespace BlueNote.Tests
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(39, 0).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(2, 1).ToArgb());
             }
+        }
+
+        class Owned : IDisposable
+        {
+            public bool Disposed;
+            public void Dispose() { Disposed = true; }
+        }
+
+        [Fact]
+        public void HolderAtCapacityDisposesTheOldestItem()
+        {
+            Owned first = new Owned(), second = new Owned(), third = new Owned();
+            BckFwdHolder<Owned> holder = new BckFwdHolder<Owned>(2);
+            holder.Add(first, false);
+            holder.Add(second, true);
+            holder.Add(third, true);
+            Assert.True(first.Disposed);
+            Assert.False(second.Disposed || third.Disposed);
+            holder.Back();
+            Assert.Same(second, holder.Current);
+            Assert.False(holder.CanGoBack);
         }
 
         [Fact]

@@ -216,6 +216,9 @@ namespace Pelrobex.Gen
                 // follow. A saved index of 0 becomes -1 and then never matches.
                 _current--;
                 _notModified--;
+                IDisposable dispose = _list[0] as IDisposable;
+                if (dispose != null)
+                    dispose.Dispose();
                 _list.RemoveAt(0);
             }
         }
