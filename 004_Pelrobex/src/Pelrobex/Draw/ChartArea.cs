@@ -26,7 +26,7 @@ namespace Pelrobex.Draw
         {
             if (type == ChartAreaType.ClientDef)
             {
-                throw new ArgumentException("Incorrect use of '{0}'", ChartAreaType.ClientDef.ToString());
+                throw new ArgumentException(string.Format("Incorrect use of '{0}'", ChartAreaType.ClientDef), "type");
             }
 
             _type = type;
@@ -42,7 +42,7 @@ namespace Pelrobex.Draw
         {
             if (_type == ChartAreaType.ClientDef)
             {
-                throw new ArgumentException("Incorrect use of '{0}'", ChartAreaType.ClientDef.ToString());
+                throw new ArgumentException(string.Format("Incorrect use of '{0}'", ChartAreaType.ClientDef));
             }
 
             // Range2 is a class, so the adjustments below also change the caller's object.
