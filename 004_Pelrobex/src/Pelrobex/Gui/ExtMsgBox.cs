@@ -24,6 +24,11 @@ namespace Pelrobex.Gui
             {
                 components.Dispose();
             }
+            // The icon bitmap is made for each box; the picture box does not dispose its image.
+            if (disposing && (picIcon.Image != null))
+            {
+                picIcon.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -225,24 +230,26 @@ namespace Pelrobex.Gui
         /// <returns>Dialog result.</returns>
         public static ExtMsgBoxDialogResult Show(string text, string caption, MessageBoxIcon icon)
         {
-            ExtMsgBox mbox = new ExtMsgBox(text, caption, icon);
-            DialogResult dlgResult = mbox.ShowDialog();
+            using (ExtMsgBox mbox = new ExtMsgBox(text, caption, icon))
+            {
+                DialogResult dlgResult = mbox.ShowDialog();
 
-            // The "for all" buttons have no DialogResult and close through Close(), which makes
-            // ShowDialog return Cancel. The flag tells Show to return _result instead.
-            if (mbox._clickedExtraButton)
-            {
-                return mbox._result;
+                // The "for all" buttons have no DialogResult and close through Close(), which
+                // makes ShowDialog return Cancel. The flag tells Show to return _result instead.
+                if (mbox._clickedExtraButton)
+                {
+                    return mbox._result;
+                }
+                else if (dlgResult == DialogResult.Yes)
+                {
+                    return ExtMsgBoxDialogResult.Yes;
+                }
+                else if (dlgResult == DialogResult.No)
+                {
+                    return ExtMsgBoxDialogResult.No;
+                }
+                return ExtMsgBoxDialogResult.Cancel;
             }
-            else if (dlgResult == DialogResult.Yes)
-            {
-                return ExtMsgBoxDialogResult.Yes;
-            }
-            else if (dlgResult == DialogResult.No)
-            {
-                return ExtMsgBoxDialogResult.No;
-            }
-            return ExtMsgBoxDialogResult.Cancel;
         }
 
         private void cmdYesForAll_Click(object sender, EventArgs e)

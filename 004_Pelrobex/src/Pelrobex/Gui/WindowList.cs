@@ -141,15 +141,17 @@ namespace Pelrobex.Gui
         void MoreWindows_Click(object sender, EventArgs e)
         {
             // We should get all the children, select one
-            ListDialog dial = new ListDialog("Activate");
-            for (int i = 0; i < _mainFrame.MdiChildren.Length; i++)
+            using (ListDialog dial = new ListDialog("Activate"))
             {
-                dial.Items.Add(_mainFrame.MdiChildren[i].Text);
-                dial.SetSelected(i, _mainFrame.MdiChildren[i].Equals(_mainFrame.ActiveMdiChild));
-            }
-            if (dial.ShowDialog(_mainFrame) == DialogResult.OK)
-            {
-                if (dial.IndexToSelect > -1) _mainFrame.MdiChildren[dial.IndexToSelect].Activate();
+                for (int i = 0; i < _mainFrame.MdiChildren.Length; i++)
+                {
+                    dial.Items.Add(_mainFrame.MdiChildren[i].Text);
+                    dial.SetSelected(i, _mainFrame.MdiChildren[i].Equals(_mainFrame.ActiveMdiChild));
+                }
+                if (dial.ShowDialog(_mainFrame) == DialogResult.OK)
+                {
+                    if (dial.IndexToSelect > -1) _mainFrame.MdiChildren[dial.IndexToSelect].Activate();
+                }
             }
         }
         void MenuItem_Click(object sender, EventArgs e)
