@@ -68,6 +68,12 @@ namespace BlueNote.Tests
             Assert.Throws<BnImageIOException>(() => new BnImage(path));
             Assert.Throws<BnImageIOException>(() => Gray(1, 0).Save(path, BnFormat.Tga, true));
             File.Delete(path);
+
+            // An unsupported depth leaves the image as it was.
+            BnImage img = Gray(2, 10, 200);
+            Assert.Throws<ArgumentException>(() => img.CreateEmptyImage(2, 1, 16, BnFormat.Bmp));
+            Assert.Equal(new[] { 10, 200 }, Levels(img));
+            img.Dispose();
         }
 
         [Fact]

@@ -115,14 +115,14 @@ namespace BnFilter
         /// <param name="bpp">Color depth (bits per pixel), supported values: 4, 8, 24 (bits)</param>
         public void CreateEmptyImage(int width, int height, int bpp, BnFormat format)
         {
-            // The old image is released before the bpp check, so an unsupported bpp leaves this
-            // object holding a released handle.
-            BnInvoke.ReleaseImage(_himg);
-
             if (bpp != 24 && bpp != 8 && bpp != 4)
             {
                 throw new ArgumentException("bpp may be equal to 4, 8 or 24");
             }
+
+            // The old image is released after the bpp check, so an unsupported bpp leaves this
+            // object holding its image.
+            BnInvoke.ReleaseImage(_himg);
 
             _himg = BnInvoke.CreateImage(width, height, bpp, (int)format);
 
