@@ -162,5 +162,17 @@ namespace BlueNote.Tests
                     Assert.Throws<FilterException>(() => new Morphology(src, bad).Apply());
             }
         }
+
+        [Fact]
+        public void HitAndMissInARegionReadsPastItsEdge()
+        {
+            // The square's bottom-left corner is on the region's left edge, and the element's miss
+            // cells left of it are outside the region.
+            string mol = Morphology.GetMolString(OpType.HitAndMiss, Strel.Parse("3,3,2,2,0h0,mhh,mm0"), false);
+            using (BnImage src = Image(10, 10, new Rectangle(4, 2, 4, 4)))
+            using (BnImage corner = new Morphology(src, mol, new Rectangle(4, 0, 6, 10)).Apply())
+            using (BnImage expected = Image(10, 10, new Rectangle(4, 5, 1, 1)))
+                Assert.Equal(Picture(expected), Picture(corner));
+        }
     }
 }

@@ -553,8 +553,9 @@ namespace BnFilter.Morpho
                 strel.GetHitAndMissStrels(out strel1, out strel2);
                 BnImage tmp = GetTemporary();
                 // The inverted source is eroded by the second element and the plain source by the
-                // first. Their pixelwise minimum is the hit-and-miss result.
-                if (!this.Invert(tmp, src, rect)) return false;
+                // first. Their pixelwise minimum is the hit-and-miss result. The inversion covers
+                // the region grown by the element's radius, which the erosion reads.
+                if (!this.Invert(tmp, src, Grow(rect, strel.Radius, src.Rect))) return false;
                 if (!this.Erosion(dst, tmp, strel2, rect)) return false;
                 // tmp is overwritten only after the eroded inverted image has been stored in dst.
                 if (!this.Erosion(tmp, src, strel1, rect)) return false;
