@@ -51,6 +51,8 @@ namespace BlueNote.Tests
             string path = Path.Combine(Path.GetTempPath(), "bnimage-" + Guid.NewGuid() + "." + ext);
             img.Save(path, BnFormat.Parse(ext), true);
             BnImage back = new BnImage(path);
+            using (Bitmap bmp = new Bitmap(path))
+                Assert.Equal(BnFormat.Parse(ext), (BnFormat)bmp.RawFormat);
             File.Delete(path);
 
             Assert.Equal(new[] { 3, 2, img.Bpp }, new[] { back.Width, back.Height, back.Bpp });

@@ -91,15 +91,16 @@ namespace BnFilter
 
 		public static explicit operator BnFormat(ImageFormat imf)
 		{
-			if (imf == ImageFormat.Bmp)			return Bmp;
-			if (imf == ImageFormat.Gif)			return Gif;
-			if (imf == ImageFormat.Icon)		return Icon;
-			if (imf == ImageFormat.Jpeg)		return Jpeg;
+			// A loaded image reports its format as a new object, so the formats compare by their Guid.
+			if (ImageFormat.Bmp.Equals(imf))		return Bmp;
+			if (ImageFormat.Gif.Equals(imf))		return Gif;
+			if (ImageFormat.Icon.Equals(imf))		return Icon;
+			if (ImageFormat.Jpeg.Equals(imf))		return Jpeg;
 			// MemoryBmp is an in-memory bitmap with no file format of its own, so it maps to Bmp.
-			if (imf == ImageFormat.MemoryBmp)	return Bmp;
-			if (imf == ImageFormat.Png)			return Png;
-			if (imf == ImageFormat.Tiff)		return Tiff;
-			if (imf == ImageFormat.Wmf)			return Wmf;
+			if (ImageFormat.MemoryBmp.Equals(imf))	return Bmp;
+			if (ImageFormat.Png.Equals(imf))		return Png;
+			if (ImageFormat.Tiff.Equals(imf))		return Tiff;
+			if (ImageFormat.Wmf.Equals(imf))		return Wmf;
 
 			return Unknown;
 		}
