@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Text;
@@ -173,6 +174,19 @@ namespace BlueNote.Tests
             using (BnImage corner = new Morphology(src, mol, new Rectangle(4, 0, 6, 10)).Apply())
             using (BnImage expected = Image(10, 10, new Rectangle(4, 5, 1, 1)))
                 Assert.Equal(Picture(expected), Picture(corner));
+        }
+
+        // A MOL pair "(a,b)" splits at its top-level comma; without that comma or the closing
+        // bracket it is no pair, which GetParams gives as 0.
+        [Theory]
+        [InlineData("((x,y),z)", 1)]
+        [InlineData("(x y)", 0)]
+        [InlineData("(x,y", 0)]
+        public void MolParamsOfAPairOrZero(string text, int shorter)
+        {
+            Type type = typeof(Strel).Assembly.GetType("BnFilter.Morpho.MolString");
+            object mol = Activator.CreateInstance(type, text);
+            Assert.Equal(shorter, type.GetMethod("GetParams").Invoke(mol, new object[2]));
         }
     }
 }

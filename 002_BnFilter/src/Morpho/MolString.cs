@@ -139,6 +139,14 @@ namespace BnFilter.Morpho
 					count--;
 			}
 
+			// No top-level comma or no closing bracket: the input is not a pair.
+			if (n3 >= _str.Length)
+			{
+				p1 = new MolString("");
+				p2 = new MolString("");
+				return 0;
+			}
+
 			p1 = new MolString(_str.Substring(n1 + 1, n2 - n1 - 1));
 			p2 = new MolString(_str.Substring(n2 + 1, n3 - n2 - 1));
 
