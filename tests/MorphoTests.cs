@@ -102,6 +102,13 @@ namespace BlueNote.Tests
                 double px = 255.0 / (20 * 12);  // exact in binary, as are the sums below
                 Assert.Equal(new[] { 58 * px, 58 * px, 49 * px, 49 * px, 0 },
                     new[] { gran.Function[0], gran.Function[1], gran.Function[2], gran.Function[3], gran.Function[4] });
+
+                // In a rectangle holding only the small square, a step averages that rectangle too.
+                using (Granulometry part = new Granulometry(src, OpType.Opening, StrelType.Square, 1, new Rectangle(0, 0, 8, 12)))
+                {
+                    part.Step();
+                    Assert.Equal(part.Function[0], part.Function[1]);
+                }
             }
 
             // A dot in the large square rebuilds it in three steps; the fourth changes nothing.

@@ -190,9 +190,8 @@ namespace BnFilter.Sequence
             // The index is increased before the call, so DoNextStep gets the 1-based number of the
             // step it is producing.
             this.DoNextStep(dst, src, ++_ind);
-            // The average covers the whole output image, while index 0 holds only the average over
-            // _rect.
-            _function[_ind] = dst.CalcAvrValue();
+            // The average covers _rect, as index 0 does.
+            _function[_ind] = dst.CalcAvrValue(_rect);
             _derivative[_ind] = _function[_ind] - _function[_ind - 1];
         }
 
