@@ -54,6 +54,16 @@ namespace BlueNote.Tests
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Counts the images the series makes: its two buffers and its temporaries.
+        /// </summary>
+        class CountingGeoTransform : GeoTransform
+        {
+            public int Made;
+            public CountingGeoTransform(BnImage marker, BnImage mask) : base(marker, mask, OpType.Dilation, int.MaxValue, 0.0) { }
+            protected override BnImage CreateEmptyImage() { Made++; return base.CreateEmptyImage(); }
+        }
+
         [Fact]
         public void StrelCollTextRoundTripsAndBadTextIsNull()
         {
@@ -111,15 +121,17 @@ namespace BlueNote.Tests
                 }
             }
 
-            // A dot in the large square rebuilds it in three steps; the fourth changes nothing.
+            // A dot in the large square rebuilds it in three steps; the fourth changes nothing. The
+            // steps share one temporary.
             using (BnImage mask = Image(20, 12, new Rectangle(2, 2, 3, 3), new Rectangle(9, 2, 7, 7)))
             using (BnImage marker = Image(20, 12, new Rectangle(12, 5, 1, 1)))
             using (BnImage expected = Image(20, 12, new Rectangle(9, 2, 7, 7)))
-            using (GeoTransform geo = new GeoTransform(marker, mask, OpType.Dilation, int.MaxValue, 0.0))
+            using (CountingGeoTransform geo = new CountingGeoTransform(marker, mask))
             {
                 while (geo.NotFinished) geo.Step();
 
                 Assert.Equal(4, geo.Index);
+                Assert.Equal(3, geo.Made);
                 Assert.Equal(Picture(expected), Picture(geo.Current));
             }
         }

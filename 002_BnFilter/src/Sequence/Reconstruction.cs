@@ -66,6 +66,7 @@ namespace BnFilter.Sequence
             
             Arithmetic arith = new Arithmetic(temp, _mask, arit);
             arith.Apply(dst);
+            this.RealeaseTemp(temp);
         }
     }
 
