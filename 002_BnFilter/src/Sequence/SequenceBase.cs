@@ -94,8 +94,8 @@ namespace BnFilter.Sequence
         
         public SequenceBase(BnImage src, int max, Rectangle rect)
         {
-            // Depths other than 8 bit gray and 24 bit get a new blank 24 bit image owned and
-            // disposed by this sequence; the pixels of src are not copied into it.
+            // Depths other than 8 bit gray and 24 bit get a 24 bit copy owned and disposed by
+            // this sequence.
             if (src.IsGray8b || src.Bpp == 24)
             {
                 _srcalloc = false;
@@ -104,7 +104,7 @@ namespace BnFilter.Sequence
             else
             {
                 _srcalloc = true;
-                _src = new BnImage(src.Width, src.Height, 24, src.Format);
+                _src = src.Make24b();
             }
 
             _rect = rect;
