@@ -94,7 +94,9 @@ namespace BnFilter
             // native side even when loading fails.
             if (!Open(path))
             {
-                throw new BnImageIOException(BnInvoke.GetImageError(_himg));
+                string error = BnInvoke.GetImageError(_himg);
+                Dispose();
+                throw new BnImageIOException(error);
             }
         }
 
@@ -409,6 +411,7 @@ namespace BnFilter
             IntPtr hDC = g.GetHdc();
             Draw(hDC, destx, desty, imgw, imgh);
             g.ReleaseHdc(hDC);
+            g.Dispose();
 
             return retval;
         }
