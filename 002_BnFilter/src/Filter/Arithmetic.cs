@@ -166,6 +166,7 @@ namespace BnFilter.Filter
         {
             bool free_src = false;
             bool free_src2 = false;
+            BnImage src = _src, src2 = _src2;
             // The gray path needs the destination to be 8-bit too; a gray result would otherwise
             // be overwritten with 24-bit data.
             bool gray = _gray && dst.IsGray8b;
@@ -183,9 +184,8 @@ namespace BnFilter.Filter
 
                 if (_src.Bpp != 24)
                 {
-                    // _src is swapped for a 24-bit copy here and that copy is disposed at the end,
-                    // so after Apply _src refers to a disposed image and the filter should not be
-                    // applied again.
+                    // _src is swapped for a 24-bit copy here; that copy is disposed at the end and
+                    // _src is given back, so the filter can be applied again.
                     _src = _src.Make24b(); free_src = true;
                 }
 
@@ -249,11 +249,13 @@ namespace BnFilter.Filter
             if (free_src)
             {
                 _src.Dispose();
+                _src = src;
             }
             
             if (free_src2)
             {
                 _src2.Dispose();
+                _src2 = src2;
             }
         }
     }
