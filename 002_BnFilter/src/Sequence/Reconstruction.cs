@@ -20,15 +20,13 @@ namespace BnFilter.Sequence
         }
 
         public Reconstruction(BnImage marker, BnImage mask, OpType op, int max, double epsilon, Rectangle rect)
-            : base(marker, 1, rect)
+            // Work is confined to the area shared by the marker and the mask.
+            : base(marker, 1, Rectangle.Intersect(rect, mask.Rect))
         {
             this.SetStopCondition(max, epsilon);
 
             _mask = mask;
             _op = op;
-
-            // Work is confined to the area shared by the marker and the mask.
-            this.Rect.Intersect(mask.Rect);
         }
 
         protected override BnImage CreateEmptyImage()
