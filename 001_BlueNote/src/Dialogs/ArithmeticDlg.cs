@@ -157,25 +157,15 @@ namespace BlueNote.Dialogs
 			var settings = new BlueNoteSettings();
 			settings.ArithmeticDlg_Type = cbType.SelectedIndex;
 			settings.ArithmeticDlg_Op = cbOperation.SelectedIndex;
-			settings.ArithmeticDlg_R1 = _Parse(txtR1, settings.ArithmeticDlg_R1);
-			settings.ArithmeticDlg_G1 = _Parse(txtG1, settings.ArithmeticDlg_G1);
-			settings.ArithmeticDlg_B1 = _Parse(txtB1, settings.ArithmeticDlg_B1);
-			settings.ArithmeticDlg_R2 = _Parse(txtR2, settings.ArithmeticDlg_R2);
-			settings.ArithmeticDlg_G2 = _Parse(txtG2, settings.ArithmeticDlg_G2);
-			settings.ArithmeticDlg_B2 = _Parse(txtB2, settings.ArithmeticDlg_B2);
-			settings.ArithmeticDlg_V1 = _Parse(txtValue1, settings.ArithmeticDlg_V1);
-			settings.ArithmeticDlg_V2 = _Parse(txtValue2, settings.ArithmeticDlg_V2);
+			settings.ArithmeticDlg_R1 = ImageCalculatorDlg._Parse(txtR1, settings.ArithmeticDlg_R1);
+			settings.ArithmeticDlg_G1 = ImageCalculatorDlg._Parse(txtG1, settings.ArithmeticDlg_G1);
+			settings.ArithmeticDlg_B1 = ImageCalculatorDlg._Parse(txtB1, settings.ArithmeticDlg_B1);
+			settings.ArithmeticDlg_R2 = ImageCalculatorDlg._Parse(txtR2, settings.ArithmeticDlg_R2);
+			settings.ArithmeticDlg_G2 = ImageCalculatorDlg._Parse(txtG2, settings.ArithmeticDlg_G2);
+			settings.ArithmeticDlg_B2 = ImageCalculatorDlg._Parse(txtB2, settings.ArithmeticDlg_B2);
+			settings.ArithmeticDlg_V1 = ImageCalculatorDlg._Parse(txtValue1, settings.ArithmeticDlg_V1);
+			settings.ArithmeticDlg_V2 = ImageCalculatorDlg._Parse(txtValue2, settings.ArithmeticDlg_V2);
 			settings.Save();
-		}
-
-		/// <summary>
-		/// The number in a box; a box that holds none, as when the dialog closes while its
-		/// validation fails, gives the stored value, which is kept.
-		/// </summary>
-		private static float _Parse(TextBox txt, float stored)
-		{
-			float f;
-			return float.TryParse(txt.Text, out f) ? f : stored;
 		}
 
 		/// <summary>

@@ -171,9 +171,9 @@ namespace BlueNote.Dialogs
 
 		/// <summary>
 		/// The number in a box; a box that holds none, as when the dialog closes while its
-		/// validation fails, gives the stored value, which is kept.
+		/// validation fails, gives the stored value, which is kept. ArithmeticDlg's closing uses it too.
 		/// </summary>
-		private static float _Parse(TextBox txt, float stored)
+		internal static float _Parse(TextBox txt, float stored)
 		{
 			float f;
 			return float.TryParse(txt.Text, out f) ? f : stored;
