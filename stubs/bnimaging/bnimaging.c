@@ -1,8 +1,8 @@
 /*
  * bnimaging: a stand-in for bnimaging.dll, BlueNote's own native imaging library, which is not
- * available. Written for Linux/Mono: built into libbnimaging.so by 002_BnFilter/BnFilter.csproj,
+ * available. Written for Linux/Mono: built into libbnimaging.so by BnFilter/BnFilter.csproj,
  * and found by Mono through the dllmap in BnFilter.dll.config. It exports the C functions that
- * 002_BnFilter/src/BnInvoke.cs binds, with the meanings their C# callers give them. Files are
+ * BnFilter/src/BnInvoke.cs binds, with the meanings their C# callers give them. Files are
  * loaded and saved, and pictures painted, through libgdiplus (Mono's System.Drawing backend).
  *
  * An image is 8 bit with a palette (a gray palette for gray images) or 24 bit BGR; its rows are
