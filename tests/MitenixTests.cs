@@ -17,7 +17,7 @@ namespace BlueNote.Tests
         {
             public string Name;
             public bool IsEmpty { get { return false; } }
-            public string Descripton { get { return "<" + Name + ">"; } }
+            public string Description { get { return "<" + Name + ">"; } }
             public void Dispose() { }
         }
 
@@ -26,7 +26,7 @@ namespace BlueNote.Tests
         public static string mt_kind(long k) { return "integer " + k; }
         public static string mt_kind(double d) { return "double " + d.ToString(System.Globalization.CultureInfo.InvariantCulture); }
         public static string mt_kind(string s) { return "string " + s; }
-        public static string mt_kind(IImage img) { return "image " + img.Descripton; }
+        public static string mt_kind(IImage img) { return "image " + img.Description; }
         public static void mt_fail() { throw new InvalidOperationException("no disk"); }
 
         static MtFunctions()

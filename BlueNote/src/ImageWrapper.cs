@@ -204,7 +204,7 @@ namespace BlueNote
         {
             get { return _images.Current == null;  }
         }
-        public string Descripton
+        public string Description
         {
             get 
             { 

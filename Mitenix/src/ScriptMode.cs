@@ -15,7 +15,7 @@ namespace Mitenix
         }
 
         // Description of image 
-        string Descripton
+        string Description
         {
             get;
         }

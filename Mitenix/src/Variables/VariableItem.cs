@@ -60,7 +60,7 @@ namespace Mitenix.Variables
                 if(Value == null)
                     return "";
                 if(Value is IImage)
-                    return ((IImage)Value).Descripton;
+                    return ((IImage)Value).Description;
                 if(Value is string)
                     return "\"" + Value + "\"";
 
