@@ -51,7 +51,7 @@ namespace Mitenix.Commands
 
                 tokens.MarkStart();
 
-                while(depth > 0 || (tokens.Current.Type != TypeOfToken.Coma
+                while(depth > 0 || (tokens.Current.Type != TypeOfToken.Comma
                                     && tokens.Current.Type != TypeOfToken.BracketClose))
                 {
                     if(tokens.Current.Type == TypeOfToken.End)
@@ -85,7 +85,7 @@ namespace Mitenix.Commands
 
                 args.Add(arg);
             }
-            while(separator.Type == TypeOfToken.Coma);
+            while(separator.Type == TypeOfToken.Comma);
 
             if(tokens.Current.Type != TypeOfToken.End)
                 throw new SyntaxErrorException(tokens.Current.StartPos,

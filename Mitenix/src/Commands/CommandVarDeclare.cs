@@ -76,7 +76,7 @@ namespace Mitenix.Commands
 
                 names.Add(t.Text);
             }
-            while(tokens.NextToken().Type == TypeOfToken.Coma);
+            while(tokens.NextToken().Type == TypeOfToken.Comma);
 
             if(tokens.Current.Type != TypeOfToken.End)
                 throw new SyntaxErrorException(tokens.Current.StartPos,

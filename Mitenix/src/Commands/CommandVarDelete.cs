@@ -60,7 +60,7 @@ namespace Mitenix.Commands
                 // status; Script.Parse resets all statuses after parsing.
                 context.Variables[VarName].Status = VariableStatus.Deleted;
             }
-            while(tokens.NextToken().Type == TypeOfToken.Coma);
+            while(tokens.NextToken().Type == TypeOfToken.Comma);
 
             // After the comma-separated names the next token must be the end of the command,
             // otherwise a missing semicolon is reported.

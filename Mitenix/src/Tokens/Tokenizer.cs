@@ -390,7 +390,7 @@ namespace Mitenix.Tokens
             else if(c=='$')
                 return CreateTokenStringConstant();
             else if(c==',')
-                return CreateOneCharToken(TypeOfToken.Coma,c);
+                return CreateOneCharToken(TypeOfToken.Comma,c);
             else if(c==';')
                 return CreateOneCharToken(TypeOfToken.Semicolon,c);
             else if(c=='=')

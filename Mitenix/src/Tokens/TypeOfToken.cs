@@ -8,7 +8,7 @@ namespace Mitenix.Tokens {
 		StringConstant,		// "Hello, World!"
 		IntegerConstant,	// 123
 		DoubleConstant,		// 123.321
-		Coma,				// ,
+		Comma,				// ,
 		Dot,				// .
 		Semicolon,			// ;
 		Assign,				// =
