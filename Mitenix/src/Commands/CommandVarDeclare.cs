@@ -59,7 +59,7 @@ namespace Mitenix.Commands
                         TypeOfError.IdentifierExpected, t.Text);
                 if(t.Text == "delete" || TypeOfKeyword(t.Text) != VariableType.Void)
                     throw new SyntaxErrorException(t.StartPos, 
-                        TypeOfError.ForbiddenIdenifier, t.Text);
+                        TypeOfError.ForbiddenIdentifier, t.Text);
                 if(context.Functions.IsDeclaredName(t.Text))
                     throw new SyntaxErrorException(t.StartPos, 
                         TypeOfError.VariableFunctionName, t.Text);

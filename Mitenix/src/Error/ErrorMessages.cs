@@ -25,7 +25,7 @@ namespace Mitenix.Error
 				case TypeOfError.TypeMishMash: return "Incompatible types: the variable is {0}, the expression is {1}";
 				case TypeOfError.VariableNotDefined: return "Unknown identifier '{0}'";
 				case TypeOfError.IdentifierExpected: return "Variable name expected, found '{0}'";
-				case TypeOfError.ForbiddenIdenifier: return "'{0}' is a keyword and cannot name a variable";
+				case TypeOfError.ForbiddenIdentifier: return "'{0}' is a keyword and cannot name a variable";
 				case TypeOfError.VariableAlreadyDefined: return "Variable '{0}' is already declared";
 				case TypeOfError.VariableFunctionName: return "'{0}' is a function and cannot name a variable";
 				case TypeOfError.CloseBracketNotFound: return "')' expected";

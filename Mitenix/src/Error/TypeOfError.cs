@@ -17,7 +17,7 @@ namespace Mitenix.Error {
 		TypeMishMash,
 		VariableNotDefined,
 		IdentifierExpected = 21,
-		ForbiddenIdenifier,
+		ForbiddenIdentifier,
 		VariableAlreadyDefined,
 		VariableFunctionName,
 		CloseBracketNotFound = 31,
