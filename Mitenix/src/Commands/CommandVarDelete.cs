@@ -42,7 +42,7 @@ namespace Mitenix.Commands
                 if(tokens.NextToken().Type!=TypeOfToken.Literal)
                 {
                     throw new SyntaxErrorException(tokens.Current.StartPos, 
-                        TypeOfError.IncorrectVarName, 
+                        TypeOfError.IdentifierExpected, 
                         tokens.Current.Text);
                 }
 
@@ -52,7 +52,7 @@ namespace Mitenix.Commands
                 // and not a run-time error.
                 if(!context.Variables.IsDeclared(VarName))
                     throw new SyntaxErrorException(tokens.First.StartPos,
-                        TypeOfError.UnknownIdentifier,
+                        TypeOfError.VariableNotDefined,
                         tokens.Current.Text);
 
                 names.Add(VarName);
@@ -66,7 +66,7 @@ namespace Mitenix.Commands
             // otherwise a missing semicolon is reported.
             if(tokens.Current.Type!=TypeOfToken.End)
                 throw new SyntaxErrorException(tokens.First.StartPos,
-                                               TypeOfError.ExpectedSemicolon,
+                                               TypeOfError.ExpectedEndOfInstruction,
                                                tokens.Current.Text);
 
             return new CommandVarDelete(names, 

@@ -3,8 +3,7 @@ using System;
 namespace Mitenix.Error
 {
 	/// <summary>
-	/// The text of each error code, a format string for the arguments its callers pass. Aliases
-	/// share the text of the code they stand for.
+	/// The text of each error code, a format string for the arguments its callers pass.
 	/// </summary>
 	internal static class ErrorMessages
 	{
@@ -22,7 +21,7 @@ namespace Mitenix.Error
 				case TypeOfError.UnknownInstruction: return "Unknown instruction";
 				case TypeOfError.ExpectedEndOfInstruction: return "End of instruction expected, found '{0}'";
 				case TypeOfError.ExpectedExpression: return "Expression expected";
-				case TypeOfError.TypeMishMash: return "Incompatible types: the variable is {0}, the expression is {1}";
+				case TypeOfError.IncompatibleTypes: return "Incompatible types: the variable is {0}, the expression is {1}";
 				case TypeOfError.VariableNotDefined: return "Unknown identifier '{0}'";
 				case TypeOfError.IdentifierExpected: return "Variable name expected, found '{0}'";
 				case TypeOfError.ForbiddenIdentifier: return "'{0}' is a keyword and cannot name a variable";

@@ -14,7 +14,7 @@ namespace Mitenix.Error {
 		UnknownInstruction,
 		ExpectedEndOfInstruction,
 		ExpectedExpression,
-		TypeMishMash,
+		IncompatibleTypes,
 		VariableNotDefined,
 		IdentifierExpected = 21,
 		ForbiddenIdentifier,
@@ -30,13 +30,6 @@ namespace Mitenix.Error {
 		/// </summary>
 		FunctionCallFailed = 101,
 		VariableNotInitialized = 111,
-		VariableDeleted,
-		// Other names the code uses for the codes above
-		UnknownToken = UnexpectedCharacter,
-		IncorrectEscapeSequence = UnrecognizedEscapeSequence,
-		ExpectedSemicolon = ExpectedEndOfInstruction,
-		IncompatibleTypes = TypeMishMash,
-		UnknownIdentifier = VariableNotDefined,
-		IncorrectVarName = IdentifierExpected
+		VariableDeleted
 	}
 }

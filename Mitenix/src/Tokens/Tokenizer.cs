@@ -180,7 +180,7 @@ namespace Mitenix.Tokens
                         default:
                             throw new SyntaxErrorException(
                                 new Position(_line, _linenr, _charnr, _pos),
-                                TypeOfError.IncorrectEscapeSequence,
+                                TypeOfError.UnrecognizedEscapeSequence,
                                 "\\"+_script[_pos]
                                 );
                     }
@@ -282,7 +282,7 @@ namespace Mitenix.Tokens
                     if(CharInfo.IsLetter(c))
                         throw new SyntaxErrorException(
                             new Position(_line, _linenr, _charnr, _pos),
-                            TypeOfError.UnknownToken,
+                            TypeOfError.UnexpectedCharacter,
                             c
                         );
                     break;
@@ -408,7 +408,7 @@ namespace Mitenix.Tokens
 
             throw new SyntaxErrorException(
                 new Position(_line, _linenr, _charnr, _pos),
-                TypeOfError.UnknownToken,
+                TypeOfError.UnexpectedCharacter,
                 c
             );
         }
