@@ -128,11 +128,11 @@ namespace Mitenix.Tokens
 
         private Token CreateTokenStringConstant()
         {
-            bool esc, plain;
+            bool esc, escapes;
 
             int start = _pos;
             int startchar = _charnr;
-            plain = false;
+            escapes = false;
             // With the "$" prefix backslash escapes are processed; in a plain "..." string a
             // backslash is kept as it is.
             if(_script[_pos]=='$')
@@ -143,7 +143,7 @@ namespace Mitenix.Tokens
                         new Position(_line, _linenr, _charnr, _pos),
                         TypeOfError.IncorrectEscapeString
                     );
-                plain = true;
+                escapes = true;
             }
 
             _pos++; _charnr++;
@@ -190,7 +190,7 @@ namespace Mitenix.Tokens
                 {
                     if(_script[_pos]=='\\')
                     {
-                        if(plain) 
+                        if(escapes) 
                             esc = true;
                         else
                             res += _script[_pos];
