@@ -73,9 +73,7 @@ namespace Mitenix.Functions
         internal FunctionItem GetFunction(string Name, 
             params VariableType[] ParamTypes)
         {
-            FunctionPrototype fpnew = new FunctionPrototype(Name, ParamTypes);
-
-            return GetFunction(fpnew);
+            return GetFunction(new FunctionPrototype(Name, ParamTypes));
         }
     }
 }

@@ -314,12 +314,10 @@ namespace Mitenix.Tokens
             {
                 try
                 {
-                    System.Globalization.CultureInfo ci;
                     // The invariant culture makes "." the decimal separator whatever the machine's
                     // locale is.
-                    ci = System.Globalization.CultureInfo.InvariantCulture;
                     double vd = System.Double.Parse(v, 
-                                                    ci.NumberFormat);
+                                                    System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                     return new TokenDouble(TypeOfToken.DoubleConstant,
                                      v, vd, _line, _linenr, startchar, start);
                 }

@@ -36,7 +36,7 @@ namespace Mitenix.Variables
             return _variables.ContainsKey(Name);
         }
 
-        internal void DeclareVariable(VariableType Type, // VariableType
+        internal void DeclareVariable(VariableType Type,
                                     string Name)
         {
             // Dictionary.Add throws if the name already exists.
@@ -48,7 +48,7 @@ namespace Mitenix.Variables
         {
             get 
             {
-                return (VariableItem)_variables[Name];
+                return _variables[Name];
             }
         }
 
