@@ -34,7 +34,7 @@ namespace Mitenix.Commands
             
             List<string> names = new List<string>();
 
-            // Pierwszy while, seria wyrażeń po przecinku
+            // A series of names separated by commas
             do
             {
                 string VarName;
