@@ -42,27 +42,27 @@ namespace Pelrobex.Gui
     {
 		bool					_popUp;
         ToolStripMenuItem		_miParent;
-        ToolStripMenuItem		_miOrginal; // A menu item to show the list
+        ToolStripMenuItem		_miOriginal; // A menu item to show the list
         ToolStripSeparator		_miSeparator; // The trailing separator to encapsulate the menu list
-        int						_indexOrginal; // For insert
+        int						_indexOriginal; // For insert
         //--
         Cache<string>			_paths;
         ToolStripMenuItem[]		_miItems; // The items displayed in the list
         //--
-        public RecentFiles(ToolStripMenuItem miOrginal, int max, bool popUp)
+        public RecentFiles(ToolStripMenuItem miOriginal, int max, bool popUp)
         {
 			_popUp = popUp;
             // The Parent menu item, visible or not visible for pop-up menu
-            _miParent = miOrginal.OwnerItem as ToolStripMenuItem;
+            _miParent = miOriginal.OwnerItem as ToolStripMenuItem;
             if (_miParent == null) throw new NullReferenceException("Recent Files cannot be created for menu item that has not parent");
-            // Now we look for the orginal index and separator if any
-            // The orginal menu item - the last but not alone one before the separator
-            _miOrginal = miOrginal;
-            if (_miOrginal == null) throw new NullReferenceException("miOrginal argument cannot be null");
-            _indexOrginal = _miParent.DropDownItems.IndexOf(_miOrginal);
-            if (_indexOrginal < 0) throw new NullReferenceException();
+            // Now we look for the original index and separator if any
+            // The original menu item - the last but not alone one before the separator
+            _miOriginal = miOriginal;
+            if (_miOriginal == null) throw new NullReferenceException("miOriginal argument cannot be null");
+            _indexOriginal = _miParent.DropDownItems.IndexOf(_miOriginal);
+            if (_indexOriginal < 0) throw new NullReferenceException();
             // Trying to find separator for the window list usage
-            int i = _miParent.DropDownItems.IndexOf(_miOrginal);
+            int i = _miParent.DropDownItems.IndexOf(_miOriginal);
             if ((i - 1) >= 0)
             {
                 if ((i + 1) < _miParent.DropDownItems.Count)
@@ -141,19 +141,19 @@ namespace Pelrobex.Gui
         {
             if (_popUp)
             {
-                _miOrginal.Visible = true;
-                // Orginal menu item
-                _miOrginal.Enabled = _paths.Count > 0;
-                _RemoveMenuItems(_miOrginal);
-                _GenerateMenuItems(_miOrginal, 0);
+                _miOriginal.Visible = true;
+                // Original menu item
+                _miOriginal.Enabled = _paths.Count > 0;
+                _RemoveMenuItems(_miOriginal);
+                _GenerateMenuItems(_miOriginal, 0);
             }
             else
             {
-                _miOrginal.Visible = false;
+                _miOriginal.Visible = false;
                 if (_miSeparator != null)
                     _miSeparator.Visible = _paths.Count > 0;
                 _RemoveMenuItems(_miParent);
-                _GenerateMenuItems(_miParent, _indexOrginal);
+                _GenerateMenuItems(_miParent, _indexOriginal);
             }
         }
         void _miItem_Click(object sender, EventArgs e)

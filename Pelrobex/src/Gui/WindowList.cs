@@ -15,9 +15,9 @@ namespace Pelrobex.Gui
     {
         bool _popUp;
         ToolStripMenuItem _miParent;
-        ToolStripMenuItem _miOrginal; // A menu item to show the list
+        ToolStripMenuItem _miOriginal; // A menu item to show the list
         ToolStripSeparator _miSeparator; // The trailing separator to encapsulate the menu list
-        int _indexOrginal; // For insert
+        int _indexOriginal; // For insert
         /// Specifics
         int _max; // Maximum MDI childrens to show in the lst
         Form _mainFrame;  // The container Form, not necesserly the main one
@@ -26,26 +26,26 @@ namespace Pelrobex.Gui
         /// <summary>
         /// Ctor
         /// </summary>
-        /// <param name="miOrginal">The parent menu item for menus</param>
+        /// <param name="miOriginal">The parent menu item for menus</param>
         /// <param name="form">The form that contain MDI children</param>
         /// <param name="max">The maximum MDI childredns shown</param>
 		/// <param name="popUp">When true the list appear as pop-up menu</param>
-        public WindowList(ToolStripMenuItem miOrginal, Form form, int max, bool popUp)
+        public WindowList(ToolStripMenuItem miOriginal, Form form, int max, bool popUp)
         {
 			_popUp = popUp;
             // The Parent menu item, visible or not visible for pop-up menu
-            _miParent = miOrginal.OwnerItem as ToolStripMenuItem;
+            _miParent = miOriginal.OwnerItem as ToolStripMenuItem;
             if (_miParent == null) throw new NullReferenceException("Recent Files cannot be created for menu item that has not parent");
-            // Now we look for the orginal index and separator if any
-            // The orginal menu item - the last but not alone one before the separator
-            _miOrginal = miOrginal;
-            if (_miOrginal == null) throw new NullReferenceException("miOrginal argument cannot be null");
+            // Now we look for the original index and separator if any
+            // The original menu item - the last but not alone one before the separator
+            _miOriginal = miOriginal;
+            if (_miOriginal == null) throw new NullReferenceException("miOriginal argument cannot be null");
             // The given item has to sit directly in the parent's drop-down; if it does not, it
             // cannot be found and the ctor throws.
-            _indexOrginal = _miParent.DropDownItems.IndexOf(_miOrginal);
-            if (_indexOrginal < 0) throw new NullReferenceException();
+            _indexOriginal = _miParent.DropDownItems.IndexOf(_miOriginal);
+            if (_indexOriginal < 0) throw new NullReferenceException();
             // Trying to find separator for the window list usage
-            int i = _miParent.DropDownItems.IndexOf(_miOrginal);
+            int i = _miParent.DropDownItems.IndexOf(_miOriginal);
             // A separator is kept only when the item is bracketed by separators (the one after it
             // is kept), or when it is last and a separator comes before it. That separator is
             // hidden when the list is empty.
@@ -121,21 +121,21 @@ namespace Pelrobex.Gui
 			// inserted in its place in the parent menu.
 			if (_popUp)
 			{
-	    		_miOrginal.Visible = true;
-				// Orginal menu item
-				_miOrginal.Enabled = _mainFrame.MdiChildren.Length > 0;
+	    		_miOriginal.Visible = true;
+				// Original menu item
+				_miOriginal.Enabled = _mainFrame.MdiChildren.Length > 0;
 				// The previous entries are removed and disposed before new ones are built, so
 				// repeated openings do not pile up items.
-				_RemoveMenuItems(_miOrginal);
-				_GenerateMenuItems(_miOrginal, 0);
+				_RemoveMenuItems(_miOriginal);
+				_GenerateMenuItems(_miOriginal, 0);
 	    	}
 	    	else
 	    	{
-            	_miOrginal.Visible = false; 
+            	_miOriginal.Visible = false; 
 				if (_miSeparator != null)
                 	_miSeparator.Visible = _mainFrame.MdiChildren.Length > 0;
 				_RemoveMenuItems(_miParent);
-				_GenerateMenuItems(_miParent, _indexOrginal);
+				_GenerateMenuItems(_miParent, _indexOriginal);
 			}
         }
         void MoreWindows_Click(object sender, EventArgs e)
