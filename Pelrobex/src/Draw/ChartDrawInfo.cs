@@ -13,7 +13,7 @@ namespace Pelrobex.Draw
         private bool _fill;
         private Rectangle _rect;
         private Range2 _range;
-        private int _alfa = 255;
+        private int _alpha = 255;
 
         private double _ax;
         private double _bx;
@@ -21,10 +21,10 @@ namespace Pelrobex.Draw
         private double _ay;
         private double _by;
 
-        public int Alfa
+        public int Alpha
         {
-            get { return _alfa; }
-            set { _alfa = value; }
+            get { return _alpha; }
+            set { _alpha = value; }
         }
 
         internal bool Fill
@@ -34,7 +34,7 @@ namespace Pelrobex.Draw
             {
                 _fill = value;
                 // Filled drawing is half transparent (128) and outline drawing is opaque (255).
-                _alfa = (_fill ? 128 : 255);
+                _alpha = (_fill ? 128 : 255);
             }
         }
 

@@ -287,7 +287,7 @@ namespace Pelrobex.Draw
             if (cdi.Fill)
             {
                 // Build points array from the bound data
-                Color color = Color.FromArgb(cdi.Alfa, fdi.Color);
+                Color color = Color.FromArgb(cdi.Alpha, fdi.Color);
                 using (Brush b = new SolidBrush(color))
                 {
                     // For a fill, the curve is closed by going down to the bottom-right and the

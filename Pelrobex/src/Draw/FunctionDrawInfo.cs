@@ -29,7 +29,7 @@ namespace Pelrobex.Draw
         }
 
         internal FunctionDrawInfo(Color color, float width) : this(color, width, 255) { }
-        internal FunctionDrawInfo(Color color, float width, int alfa)
+        internal FunctionDrawInfo(Color color, float width, int alpha)
         {
             _draw = true;
             _color = color;
