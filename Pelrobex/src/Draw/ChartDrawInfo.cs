@@ -79,12 +79,12 @@ namespace Pelrobex.Draw
         internal float CalcX(double x)
         {
             // Points outside the range are pinned to the rectangle edge.
-            return JMath.Clamp((float)(_ax * x + _bx), (float)_rect.Left, (float)_rect.Right);
+            return JMath.Clamp((float)(_ax * x + _bx), _rect.Left, _rect.Right);
         }
 
         internal float CalcY(double y)
         {
-            return JMath.Clamp((float)(_ay * y + _by), (float)_rect.Top, (float)_rect.Bottom);
+            return JMath.Clamp((float)(_ay * y + _by), _rect.Top, _rect.Bottom);
         }
     }
 }

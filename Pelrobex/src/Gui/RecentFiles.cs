@@ -84,7 +84,7 @@ namespace Pelrobex.Gui
         }
         public IEnumerable<string> Paths
         {
-            get { return (IEnumerable<string>)_paths; }
+            get { return _paths; }
             // Setting the list keeps the order given, first entry on top, and cuts it at the
             // capacity. Duplicate paths make Init throw.
             set { _paths.Init(value); }

@@ -161,7 +161,7 @@ namespace Pelrobex.Gui
                 // Item i maps to child _offset + i; this holds for the "More Windows..." slot too,
                 // because it has its own click handler.
                 if (_miItems[i].Equals(sender))
-                    _mainFrame.MdiChildren[(_offset + i)].Activate();
+                    _mainFrame.MdiChildren[_offset + i].Activate();
             }
         }
         #endregion
