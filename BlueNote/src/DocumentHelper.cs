@@ -57,7 +57,7 @@ namespace BlueNote
                                 cancel = true;
                             }
                         }
-                        else if (result == Pelrobex.Gui.ExtMsgBoxDialogResult.YesToAll)
+                        else if (result == Pelrobex.Gui.ExtMsgBoxDialogResult.YesForAll)
                         {
                             // The status is set before saving, so a failed save still ends up as
                             // Cancel below.
@@ -67,7 +67,7 @@ namespace BlueNote
                                 cancel = true;
                             }
                         }
-                        else if (result == Pelrobex.Gui.ExtMsgBoxDialogResult.NoToAll)
+                        else if (result == Pelrobex.Gui.ExtMsgBoxDialogResult.NoForAll)
                         {
                             frame.CloseAllStatus = MainFrame.CloseStatus.NoForAll;
                         }

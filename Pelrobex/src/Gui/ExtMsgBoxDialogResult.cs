@@ -1,7 +1,7 @@
 namespace Pelrobex.Gui
 {
     /// <summary>
-    /// The answer of ExtMsgBox. The "for all" answers are also known as YesToAll and NoToAll.
+    /// The answer of ExtMsgBox.
     /// </summary>
     public enum ExtMsgBoxDialogResult
     {
@@ -9,8 +9,6 @@ namespace Pelrobex.Gui
         Yes,
         No,
         YesForAll,
-        NoForAll,
-        YesToAll = YesForAll,
-        NoToAll = NoForAll
+        NoForAll
     }
 }
