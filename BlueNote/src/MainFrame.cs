@@ -764,9 +764,9 @@ public class MainFrame : System.Windows.Forms.Form
 	private void miFileRecentFiles_Click(object sender, RecentFilesEventArgs e)
 	{
 		OpenDocument(e.Path);
-		// Erase is reported back to the recent-file list for the clicked entry after OpenDocument
+		// Keep is reported back to the recent-file list for the clicked entry after OpenDocument
 		// has already updated the list.
-		e.Status = RecentFilesEventArgs.ItemStatus.Erase;
+		e.Status = RecentFilesEventArgs.ItemStatus.Keep;
 	}
 
 	private void miFileExit_Click(object sender, System.EventArgs e)

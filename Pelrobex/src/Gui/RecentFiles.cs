@@ -29,8 +29,7 @@ namespace Pelrobex.Gui
             get { return _status; }
             set { _status = value; }
         }
-        // Erase is the name the program uses for an entry it has already updated itself: the list keeps it.
-        public enum ItemStatus { Keep, Promote, Remove, Erase = Keep }
+        public enum ItemStatus { Keep, Promote, Remove }
     }
     public delegate void RecentFilesEventHandler(object sender, RecentFilesEventArgs e);
 	#endregion
