@@ -15,14 +15,14 @@ namespace Pelrobex
         int _nextNumber;
 
         /// <summary>
-        /// The format of the name. It must inclue '{0}' for the queue number.
+        /// The format of the name. It must include '{0}' for the queue number.
         /// </summary>
         string _format;
 
         /// <summary>
         /// Initializes a queue with a specified format.
         /// </summary>
-        /// <param name="format">The format of the name. It must inclue '{0}' for the queue number.</param>
+        /// <param name="format">The format of the name. It must include '{0}' for the queue number.</param>
         public NameGenerator(string format)
         {
             _format = format;
@@ -31,7 +31,7 @@ namespace Pelrobex
         /// <summary>
         /// Gets the next name.
         /// </summary>
-        /// <param name="arg">Aditional format arguments, '{0}' is set to the queue number.</param>
+        /// <param name="arg">Additional format arguments, '{0}' is set to the queue number.</param>
         /// <returns>The next name. </returns>
         public string GetName(params object[] arg)
         {

@@ -5,7 +5,7 @@ using System.Drawing;
 namespace Pelrobex.Draw
 {
     /// <summary>
-    /// Class implements the funciton to draw
+    /// Class implements the function to draw
     /// </summary>
     public class Function
     {
@@ -20,7 +20,7 @@ namespace Pelrobex.Draw
         int _maxdraw;
         //---
         bool _isstat; // true if the parameters below are calculated
-        Range2 _range;  // The fucntion range: min max
+        Range2 _range;  // The function range: min max
         double _sumval; // The sum of all data
         int _medind; // The median index
         //---
@@ -102,7 +102,7 @@ namespace Pelrobex.Draw
             }
         }
         /// <summary>
-        /// The Y mimimum
+        /// The Y minimum
         /// </summary>
         public double MinVal
         {
@@ -219,7 +219,7 @@ namespace Pelrobex.Draw
         /// The Drawing indices for the range
         /// </summary>
         /// <param name="mindraw">The minimum X-index to draw</param>
-        /// <param name="maxdraw">The maxumum X-xindex to draw</param>
+        /// <param name="maxdraw">The maximum X-index to draw</param>
         public void SetDrawingRange(int mindraw, int maxdraw)
         {
             _mindraw = mindraw;
@@ -233,7 +233,7 @@ namespace Pelrobex.Draw
             get { return _maxdraw - _mindraw + 1; }
         }
         /// <summary>
-        /// Internal: The chart to notify on functions canges
+        /// Internal: The chart to notify on function changes
         /// </summary>
         internal Chart ParentChart
         {

@@ -5,7 +5,7 @@ namespace Pelrobex.Gen
 {
     /// <summary>
     /// Generic Cache implementation (naive)
-    /// Imposible to use in VisualStudio Tolbox, not serializable
+    /// Impossible to use in VisualStudio Toolbox, not serializable
     /// </summary>
     /// <typeparam name="T"></typeparam>
     public class Cache<T>: IEnumerable<T> where T:class
@@ -31,7 +31,7 @@ namespace Pelrobex.Gen
         /// </summary>
         public int Count { get { return _list.Count; } }
         /// <summary>
-        /// The maximum number of items the cache siwill hold before pitching the oldest.
+        /// The maximum number of items the cache will hold before pitching the oldest.
         /// </summary>
         public int Capacity
         {
@@ -71,7 +71,7 @@ namespace Pelrobex.Gen
             }
         }
         /// <summary>
-        /// Iniatilize with a list of items maintiaing its apperance.
+        /// Initialize with a list of items maintaining its order of appearance.
         /// </summary>
         /// <param name="items"></param>
         public void Init(IEnumerable<T> items)

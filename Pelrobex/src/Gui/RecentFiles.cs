@@ -76,9 +76,9 @@ namespace Pelrobex.Gui
                     if (m1 != null) _miSeparator = m1;
                 }
             }
-            // Specific inititialzation
+            // Specific initialization
             _paths = new Cache<string>(max);
-            // Event to handle setting form the parent menu
+            // Event to handle setting from the parent menu
             _miParent.DropDownOpening += new EventHandler(MenuItemParentDropDown);
         }
         public IEnumerable<string> Paths
@@ -135,7 +135,7 @@ namespace Pelrobex.Gui
                 i++;
             }
         }
-        #region Eventding...
+        #region Eventing...
         void MenuItemParentDropDown(object sender, EventArgs e)
         {
             if (_popUp)

@@ -19,16 +19,16 @@ namespace Pelrobex.Gui
         ToolStripSeparator _miSeparator; // The trailing separator to encapsulate the menu list
         int _indexOriginal; // For insert
         /// Specifics
-        int _max; // Maximum MDI childrens to show in the lst
-        Form _mainFrame;  // The container Form, not necesserly the main one
+        int _max; // Maximum MDI children to show in the list
+        Form _mainFrame;  // The container Form, not necessarily the main one
         ToolStripMenuItem[] _miItems; // The items displayed in the list
-        int _offset; // The list starts fromthis MDI index
+        int _offset; // The list starts from this MDI index
         /// <summary>
         /// Ctor
         /// </summary>
         /// <param name="miOriginal">The parent menu item for menus</param>
         /// <param name="form">The form that contain MDI children</param>
-        /// <param name="max">The maximum MDI childredns shown</param>
+        /// <param name="max">The maximum MDI children shown</param>
 		/// <param name="popUp">When true the list appear as pop-up menu</param>
         public WindowList(ToolStripMenuItem miOriginal, Form form, int max, bool popUp)
         {
@@ -68,7 +68,7 @@ namespace Pelrobex.Gui
             _mainFrame = form;
             // Maximum MDI children to show in the menu
             _max = max;
-            // Event to handle setting form the parent menu
+            // Event to handle setting from the parent menu
             _miParent.DropDownOpening += new EventHandler(MenuItemParent_DropDown);
         }
         void _RemoveMenuItems(ToolStripMenuItem miPopUp)
@@ -94,7 +94,7 @@ namespace Pelrobex.Gui
             int i=0;
             // Interaction with more windows menu item
             if (_offset > 0) i = 1;
-            // if i = 1, because of offput, put 'more windows' else put on index where was found the ist item
+            // if i = 1, because of offset, put 'more windows' else put on index where was found the list item
             if (i > 0)
             {
                 _miItems[0] = new ToolStripMenuItem("More &Windows...");
@@ -113,7 +113,7 @@ namespace Pelrobex.Gui
                 miParent.DropDownItems.Insert(index, _miItems[j]);
             }
         }
-        #region Eventding...
+        #region Eventing...
         void MenuItemParent_DropDown(object sender, EventArgs e)
         {
 			// In pop-up mode the items go into the submenu of the given item, which is disabled

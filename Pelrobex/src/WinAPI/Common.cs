@@ -23,7 +23,7 @@ namespace Pelrobex.WinAPI
         /// <summary>
         /// Get a form system icon.
         /// </summary>
-        /// <param name="icon">MessageBoxIcon, enum wich can be:
+        /// <param name="icon">MessageBoxIcon, enum which can be:
         /// <ul><li>Asterisk</li>
         /// <li>Exclamation</li>
         /// <li>Hand</li>
