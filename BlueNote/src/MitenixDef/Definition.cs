@@ -39,10 +39,7 @@ namespace BlueNote.MitenixDef
 		private const string fnImageOpen  = "image_open";
 		private const string fnImageSave  = "image_save";
 		private const string fnImageClose = "image_close";
-		/// <summary>
-		/// The misspelt constant name is only a field name; the script sees "image_close_noask".
-		/// </summary>
-		private const string fnImageCloseNoAsak = "image_close_noask";
+		private const string fnImageCloseNoAsk = "image_close_noask";
 		private const string fnImageClone = "image_clone";
 		
 		private const string fnImageFlipH  = "image_fliph";
@@ -93,7 +90,7 @@ namespace BlueNote.MitenixDef
 			BuildInFunctions.Register(imgio_c, fnImageSave, void_t, "image_save", new Type[]{image_t});
 			BuildInFunctions.Register(imgio_c, fnImageSave, void_t, "image_save", new Type[]{image_t, string_t});
 			BuildInFunctions.Register(imgio_c, fnImageClose, void_t, "image_close", new Type[]{image_t});
-			BuildInFunctions.Register(imgio_c, fnImageCloseNoAsak, void_t, "image_close_noask", new Type[]{image_t});
+			BuildInFunctions.Register(imgio_c, fnImageCloseNoAsk, void_t, "image_close_noask", new Type[]{image_t});
 			BuildInFunctions.Register(imgio_c, fnImageClone, image_t, "image_clone", new Type[]{image_t});
 			
 			// ImageBasic
