@@ -13,7 +13,7 @@ namespace BlueNote
 
             // Switches to the all-documents prompt only when the main window is closing, more than
             // one document is modified, and no batch decision is already in progress.
-            if (e.CloseReason == CloseReason.MdiFormClosing && frame.ModifiedMoreThen1 && frame.CloseAllStatus == MainFrame.CloseStatus.Standard)
+            if (e.CloseReason == CloseReason.MdiFormClosing && frame.ModifiedMoreThanOne && frame.CloseAllStatus == MainFrame.CloseStatus.Standard)
             {
                 frame.CloseAllStatus = MainFrame.CloseStatus.CloseAll;
             }

@@ -531,7 +531,7 @@ public class MainFrame : System.Windows.Forms.Form
 	/// <summary>
 	/// Flag indicating if we have more than 1 document modified
 	/// </summary>
-	internal bool ModifiedMoreThen1
+	internal bool ModifiedMoreThanOne
 	{
 		get {
 			int		findCount = 0;
