@@ -46,7 +46,7 @@ namespace BlueNote
 			if (MainFrame.AppFrame.LastChildState == FormWindowState.Maximized)
 				this.WindowState = FormWindowState.Maximized;
 
-			txtScript.Text = _orginalScript;
+			txtScript.Text = _originalScript;
 			_isModified = false;
 			this.Text = this.DocTitle;
 			// Mono moves the grid's current cell to the first row when the grid's handle is made,
@@ -106,7 +106,7 @@ namespace BlueNote
 			this.Text = this.DocTitle;
 		}
 
-		private string _orginalScript = "";
+		private string _originalScript = "";
 
 		private ScriptForm(string script, string path)
 		{
@@ -119,7 +119,7 @@ namespace BlueNote
 
 		void _SetScript(string script, string path)
 		{
-			_orginalScript	= script;
+			_originalScript	= script;
 			_pathSaved		= path;
 			// Unsaved documents get a generated name in the form "Script{0}.mitenix", which is also
 			// the default file name in SaveAs.
