@@ -39,7 +39,7 @@ namespace BlueNote.Controls
             this.cmdSet = new System.Windows.Forms.Button();
             this.grpEditHaM = new System.Windows.Forms.GroupBox();
             this.cmdClearHaM = new System.Windows.Forms.Button();
-            this.cmdClaerAllHaM = new System.Windows.Forms.Button();
+            this.cmdClearAllHaM = new System.Windows.Forms.Button();
             this.cmdHit = new System.Windows.Forms.Button();
             this.cmdMiss = new System.Windows.Forms.Button();
             this.grpCenter = new System.Windows.Forms.GroupBox();
@@ -167,7 +167,7 @@ namespace BlueNote.Controls
             // grpEditHaM
             // 
             this.grpEditHaM.Controls.Add (this.cmdClearHaM);
-            this.grpEditHaM.Controls.Add (this.cmdClaerAllHaM);
+            this.grpEditHaM.Controls.Add (this.cmdClearAllHaM);
             this.grpEditHaM.Controls.Add (this.cmdHit);
             this.grpEditHaM.Controls.Add (this.cmdMiss);
             this.grpEditHaM.Location = new System.Drawing.Point (212, 100);
@@ -186,16 +186,16 @@ namespace BlueNote.Controls
             this.cmdClearHaM.UseVisualStyleBackColor = true;
             this.cmdClearHaM.Click += new System.EventHandler (this.cmdClearHaM_Click);
             // 
-            // cmdClaerAllHaM
+            // cmdClearAllHaM
             // 
-            this.cmdClaerAllHaM.Font = new System.Drawing.Font ("Microsoft Sans Serif", 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.cmdClaerAllHaM.Location = new System.Drawing.Point (6, 171);
-            this.cmdClaerAllHaM.Name = "cmdClaerAllHaM";
-            this.cmdClaerAllHaM.Size = new System.Drawing.Size (29, 29);
-            this.cmdClaerAllHaM.TabIndex = 3;
-            this.cmdClaerAllHaM.Text = "000 000";
-            this.cmdClaerAllHaM.UseVisualStyleBackColor = true;
-            this.cmdClaerAllHaM.Click += new System.EventHandler (this.cmdClaerAllHaM_Click);
+            this.cmdClearAllHaM.Font = new System.Drawing.Font ("Microsoft Sans Serif", 6F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.cmdClearAllHaM.Location = new System.Drawing.Point (6, 171);
+            this.cmdClearAllHaM.Name = "cmdClearAllHaM";
+            this.cmdClearAllHaM.Size = new System.Drawing.Size (29, 29);
+            this.cmdClearAllHaM.TabIndex = 3;
+            this.cmdClearAllHaM.Text = "000 000";
+            this.cmdClearAllHaM.UseVisualStyleBackColor = true;
+            this.cmdClearAllHaM.Click += new System.EventHandler (this.cmdClearAllHaM_Click);
             // 
             // cmdHit
             // 
@@ -416,7 +416,7 @@ namespace BlueNote.Controls
         private System.Windows.Forms.GroupBox grpReadSave;
         private System.Windows.Forms.Button cmdRead;
         private System.Windows.Forms.Button cmdSave;
-        private System.Windows.Forms.Button cmdClaerAllHaM;
+        private System.Windows.Forms.Button cmdClearAllHaM;
         private System.Windows.Forms.Button cmdClearHaM;
         private System.Windows.Forms.Button cmdClearAll;
         private System.Windows.Forms.Button cmdSetAll;

@@ -404,7 +404,7 @@ namespace BlueNote.Controls
             _isModified = true;
         }
 
-		private void cmdClaerAllHaM_Click (object sender, EventArgs e)
+		private void cmdClearAllHaM_Click (object sender, EventArgs e)
 		{
 			for (int i=0; i<gridStrel.Rows.Count; i++)
 			{
