@@ -336,7 +336,7 @@ namespace BlueNote.Controls
 		/// A user-defined element has no size, so the size input is swapped for the edit button in
 		/// the same spot.
 		/// </summary>
-		private void _SetVisiblity()
+		private void _SetVisibility()
 		{
 			bool	ud = ( Element == StrelType.UserDefined );
 
@@ -369,7 +369,7 @@ namespace BlueNote.Controls
 
 		private void cbElement_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			_SetVisiblity();
+			_SetVisibility();
 			_NotifyMolChanged();
 		}
 
