@@ -426,14 +426,14 @@ namespace BlueNote
 
         #region Private
 
-		private string _GetPathWithoutExtention()
+		private string _GetPathWithoutExtension()
 		{
 			string name = System.IO.Path.GetFileNameWithoutExtension(this.DocPath);
 			return System.IO.Path.Combine(
 				System.IO.Path.GetDirectoryName(this.DocPath), name);
 		}
 
-		private int _GetIndexOfExtention()
+		private int _GetIndexOfExtension()
 		{
 			BnFormat format = BnFormat.Parse(System.IO.Path.GetExtension(this.DocPath));
 
@@ -588,11 +588,11 @@ namespace BlueNote
 			{
 				using (SaveFileDialog dlg = new SaveFileDialog())
 				{
-					dlg.FileName = this._GetPathWithoutExtention();
+					dlg.FileName = this._GetPathWithoutExtension();
 
 					// SaveFileDialog.FilterIndex is 1-based, so the 0-based position is shifted by
 					// one. An unknown extension gives -1 + 1 = 0.
-					dlg.FilterIndex = this._GetIndexOfExtention() + 1;
+					dlg.FilterIndex = this._GetIndexOfExtension() + 1;
 					// The filter is only set after FilterIndex, so the index must match the order of
 					// _filterItems used to build _filterSave.
 					dlg.Filter = ImageForm._filterSave;
