@@ -79,10 +79,10 @@ namespace BlueNote.Dialogs
             // Snaps size down to the nearest step from Minimum; with Increment 1 the remainder is
             // always 0, so this only matters if Increment changes. Example: Minimum 1, Increment
             // 2, Value 6 gives (6-1)%2=1, so 5.
-            int coust = (int)(udSize.Value - udSize.Minimum) % (int)udSize.Increment;
-            if (coust != 0) 
+            int remainder = (int)(udSize.Value - udSize.Minimum) % (int)udSize.Increment;
+            if (remainder != 0) 
             {
-                 udSize.Value -= coust;
+                 udSize.Value -= remainder;
             }
 
         }
