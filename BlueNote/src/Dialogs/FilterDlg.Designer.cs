@@ -117,7 +117,7 @@ namespace BlueNote.Dialogs {
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Title...";
-            this.Load += new System.EventHandler(this.InputIntDialog_Load);
+            this.Load += new System.EventHandler(this.FilterDlg_Load);
             this.grpValue.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.udValue)).EndInit();
             this.panOkCancel.ResumeLayout(false);

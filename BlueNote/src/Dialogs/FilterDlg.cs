@@ -23,7 +23,7 @@ namespace BlueNote.Dialogs {
 			InitializeComponent();
 		}
 
-		private void InputIntDialog_Load(object sender, EventArgs e) {
+		private void FilterDlg_Load(object sender, EventArgs e) {
 			ctrlImageName.Init();
 			ctrlImageName.Title="Input Image:";
 		}

@@ -345,8 +345,8 @@ namespace BlueNote.Dialogs
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Image Calculator...";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ArithmeticDlg_FormClosing);
-			this.Load += new System.EventHandler(this.ArithmeticDlg_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ImageCalculatorDlg_FormClosing);
+			this.Load += new System.EventHandler(this.ImageCalculatorDlg_Load);
 			this.grpType.ResumeLayout(false);
 			this.grpOperation.ResumeLayout(false);
 			this.grpRgb2.ResumeLayout(false);

@@ -109,7 +109,7 @@ namespace BlueNote.Dialogs
 
 		#region Event Handlers
 
-		private void ArithmeticDlg_Load(object sender, EventArgs e)
+		private void ImageCalculatorDlg_Load(object sender, EventArgs e)
 		{
 			// Items must be added before the stored operation index is selected below.
 			cbOperation.Items.AddRange(Filter.ArithmeticType.Names);
@@ -153,7 +153,7 @@ namespace BlueNote.Dialogs
 		/// <summary>
 		/// Runs on Cancel as well as OK, so the last typed values are kept either way.
 		/// </summary>
-		private void ArithmeticDlg_FormClosing(object sender, FormClosingEventArgs e)
+		private void ImageCalculatorDlg_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			BlueNoteSettings settings = new BlueNoteSettings();
 			settings.ImageCalculatorDlg_Type = cbType.SelectedIndex;

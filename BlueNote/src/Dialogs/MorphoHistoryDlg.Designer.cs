@@ -66,7 +66,7 @@ namespace BlueNote.Dialogs
 			this.cbHistory.Name = "cbHistory";
 			this.cbHistory.Size = new System.Drawing.Size(200, 21);
 			this.cbHistory.TabIndex = 0;
-			this.cbHistory.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.cbSequence_PreviewKeyDown);
+			this.cbHistory.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.cbHistory_PreviewKeyDown);
 			// 
 			// panOkCancel
 			// 
@@ -103,7 +103,7 @@ namespace BlueNote.Dialogs
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "History...";
-			this.Load += new System.EventHandler(this.MorphoSequenceDlg_Load);
+			this.Load += new System.EventHandler(this.MorphoHistoryDlg_Load);
 			this.grpMOL.ResumeLayout(false);
 			this.panOkCancel.ResumeLayout(false);
 			this.ResumeLayout(false);

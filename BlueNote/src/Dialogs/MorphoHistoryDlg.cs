@@ -30,7 +30,7 @@ namespace BlueNote.Dialogs
 
 		#region Event Handlers
 
-		private void MorphoSequenceDlg_Load(object sender, EventArgs e)
+		private void MorphoHistoryDlg_Load(object sender, EventArgs e)
 		{
 			ctrlImageName.Init();
 			ctrlImageName.Title = "Input Image:";
@@ -47,7 +47,7 @@ namespace BlueNote.Dialogs
 			cbHistory.Select();
 		}
 
-		private void cbSequence_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		private void cbHistory_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
 			// Plain Enter only; with the dropdown open the combo would otherwise take the key
 			// instead of the accept button.
