@@ -280,11 +280,11 @@ namespace BlueNote.Dialogs
                 gridStrel.Columns.RemoveAt(gridStrel.Columns.Count - 1);
             for (int i = gridStrel.ColumnCount; i < w; i++)
             {
-                DataGridViewTextBoxColumn form = new DataGridViewTextBoxColumn();
-                    form.Width = 20;
-                    form.Resizable = DataGridViewTriState.False;
-                    form.CellTemplate = _tplcell;
-                gridStrel.Columns.Add(form);
+                DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+                    column.Width = 20;
+                    column.Resizable = DataGridViewTriState.False;
+                    column.CellTemplate = _tplcell;
+                gridStrel.Columns.Add(column);
                 // New columns are filled for the rows that already exist; rows added later are
                 // filled by the row loop below.
                 for (int j = 0; j < gridStrel.RowCount; j++)
