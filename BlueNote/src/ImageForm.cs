@@ -152,7 +152,7 @@ namespace BlueNote
 		{
 			// With Discard set, closing skips the modification check done by DocumentHelper.Close,
 			// which receives the event args and so can cancel the close.
-			if (this._discard == false)
+			if (!this._discard)
 			{
 				DocumentHelper.Close((MainFrame)this.MdiParent, this, e);
 			}
@@ -400,7 +400,7 @@ namespace BlueNote
         {
             // In a new window, keephist is ignored: the new form starts with just this image and
             // no path.
-            if (innewdoc == true)
+            if (innewdoc)
             {
                 return PlaceImage(image, name);
             }
@@ -408,7 +408,7 @@ namespace BlueNote
             {
                 // Without keephist the undo history is cleared first, so the new image becomes the
                 // only state. With it, the image is pushed as a new undoable step.
-                if (keephist == false)
+                if (!keephist)
                 {
                     this._image.Clear();
                 }
@@ -707,7 +707,7 @@ namespace BlueNote
 
             // Only 24-bit images or 8-bit gray images are accepted; anything else returns null
             // with no change.
-            if (this.Image.Bpp != 24 && this.Image.IsGray8b == false) return null;
+            if (this.Image.Bpp != 24 && !this.Image.IsGray8b) return null;
 
             BnImage newimg = new BnFilter.Filter.Invert(this.Image).Apply();
             string newname = NameGenerator.AddPostfixToName(this.DocPath, "_inv");
@@ -795,7 +795,7 @@ namespace BlueNote
         {
             if (this.Image == null) return null;
 
-            if (this.Image.Bpp != 24 && this.Image.IsGray8b == false) return null;
+            if (this.Image.Bpp != 24 && !this.Image.IsGray8b) return null;
 
             BnImage newimg = new BnFilter.Filter.EqualizeHistogram(this.Image).Apply();
             string newname = NameGenerator.AddPostfixToName(this.DocPath, "_eqh");

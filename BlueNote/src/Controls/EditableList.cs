@@ -109,7 +109,7 @@ namespace BlueNote.Controls
         {
             if (handler == null) { return false; }
             handler(this, args);
-            return (args.Cancel == true);
+            return args.Cancel;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace BlueNote.Controls
             // Index 0 has no row above it.
             if (lstItems.SelectedIndex < 1) { return; }
 
-            if (_PerformEvent(this.ItemMoveUp) == true) { return; }
+            if (_PerformEvent(this.ItemMoveUp)) { return; }
 
             Object selectedObj = lstItems.SelectedItem;
             Int32 selectedIndex = lstItems.SelectedIndex;
@@ -160,7 +160,7 @@ namespace BlueNote.Controls
             // The last row is Count - 1, so an index above Count - 2 cannot move down.
             if (lstItems.SelectedIndex > lstItems.Items.Count - 2) { return; }
 
-            if (_PerformEvent(this.ItemMoveDown) == true) { return; }
+            if (_PerformEvent(this.ItemMoveDown)) { return; }
 
             Object selectedObj = lstItems.SelectedItem;
             Int32 selectedIndex = lstItems.SelectedIndex;
@@ -178,10 +178,10 @@ namespace BlueNote.Controls
             // Keep the args so the replacement Item set by the handler can be read back.
             EditableListEventArgs args = _GetArgs();
             
-            if (_PerformEvent(this.ItemEdit, args) == true) { return; }
+            if (_PerformEvent(this.ItemEdit, args)) { return; }
 
             // A null Item leaves the list untouched.
-            if ((args.Cancel == true) || (args.Item == null)) { return; }
+            if (args.Cancel || (args.Item == null)) { return; }
 
             Int32 selectedIndex = lstItems.SelectedIndex;
 
@@ -197,9 +197,9 @@ namespace BlueNote.Controls
         {
             EditableListEventArgs args = _GetArgs();
 
-            if (_PerformEvent(this.ItemAdd, args) == true) { return; }
+            if (_PerformEvent(this.ItemAdd, args)) { return; }
 
-            if ((args.Cancel == true) || (args.Item == null)) { return; }
+            if (args.Cancel || (args.Item == null)) { return; }
 
             // Index starts as the selected index, so the new item goes above the selected row.
             // With no selection (-1) or an index past the end, it is appended. Example: with 4
@@ -234,7 +234,7 @@ namespace BlueNote.Controls
 
             if (result == DialogResult.Yes)
             {
-                if (_PerformEvent(this.ItemRemove) == true) { return; }
+                if (_PerformEvent(this.ItemRemove)) { return; }
 
                 Int32 selectedIndex = lstItems.SelectedIndex;
 

@@ -217,7 +217,7 @@ namespace BlueNote.Controls
             {
                 // A style of its own: under Mono the cells share their template's style object.
                 gridKernel[_center.X, _center.Y].Style = new DataGridViewCellStyle(_tplcell.Style);
-                if (mark == true)
+                if (mark)
                 {
                     gridKernel[_center.X, _center.Y].Style.BackColor = Color.DarkGreen;
                     gridKernel[_center.X, _center.Y].Style.SelectionBackColor = Color.Red;

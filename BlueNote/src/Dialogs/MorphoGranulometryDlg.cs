@@ -252,7 +252,7 @@ namespace BlueNote.Dialogs
                             (int)numMapRadius.Value,
                             (int)numNorm0.Value,
                             (int)numNorm255.Value,
-                            (_mapType == MapType.Square) ? true : false);
+                            _mapType == MapType.Square);
                         imgName = BnFilter.Filter.Morphology.MolStringToName(
                             "gran",
                             ctrlOperation.Operation,
@@ -265,7 +265,7 @@ namespace BlueNote.Dialogs
                         img = BnImage.CalcGrayMap(_gran.Current, _gran.Previous,
                             (int)numMapRadius.Value, (int)numNorm0.Value,
                             (int)numNorm255.Value, 
-                            (_mapType == MapType.Square) ? true : false);
+                            _mapType == MapType.Square);
                         imgName = BnFilter.Filter.Morphology.MolStringToName(
                             "map",
                             ctrlOperation.Operation,
