@@ -74,8 +74,8 @@ public class MainFrame : System.Windows.Forms.Form
 		get {
 			System.Version v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 			DateTime time = new DateTime(2000, 1, 1);
-			time = time.AddDays((double)v.Build);
-			return time.AddSeconds((double)(v.Revision * 2));
+			time = time.AddDays(v.Build);
+			return time.AddSeconds(v.Revision * 2);
 		}
 	}
 

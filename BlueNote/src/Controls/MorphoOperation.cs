@@ -180,7 +180,7 @@ namespace BlueNote.Controls
 
 				if ( value == StrelType.UserDefined && _IsUserDefinedAllowed )
 				{
-					el = (int)cbElement.Items.Count - 1;
+					el = cbElement.Items.Count - 1;
 				}
 				else
 				{
@@ -221,7 +221,7 @@ namespace BlueNote.Controls
 			}
 			set
 			{
-				numSize.Value = (decimal)value;
+				numSize.Value = value;
 			}
 		}
 

@@ -91,12 +91,12 @@ namespace BlueNote.Controls
 			_MarkCenter (false);
 			// Setting Width and Height fires their ValueChanged handlers, which build the grid's
 			// columns and rows before the cell loop below writes into them.
-			udWidth.Value = (decimal) se.SizeX;
-			udHeight.Value = (decimal) se.SizeY;
+			udWidth.Value = se.SizeX;
+			udHeight.Value = se.SizeY;
 			// The spinners are 1-based while the structure's centre is 0-based; a centre of (1,1)
 			// shows as 2 and 2.
-			udCenterX.Value = (decimal) se.CenterX+1;
-			udCenterY.Value = (decimal) se.CenterY+1;
+			udCenterX.Value = se.CenterX+1;
+			udCenterY.Value = se.CenterY+1;
 			_center = new Point (se.CenterX, se.CenterY);
 			_MarkCenter (true);
 			for (int i=0; i<se.SizeX; i++)
