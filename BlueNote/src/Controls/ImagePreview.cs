@@ -18,8 +18,7 @@ namespace BlueNote.Controls
             int maxW = pictSourceImage.ClientRectangle.Width;
             int maxH = pictSourceImage.ClientRectangle.Height;
 
-            Bitmap tn = img.GetThumbnail(maxW, maxH, false);
-            return tn;
+            return img.GetThumbnail(maxW, maxH, false);
         }
 
         private void _SetThumbnail(PictureBox pbox, Bitmap tn)

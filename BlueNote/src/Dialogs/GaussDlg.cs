@@ -75,7 +75,6 @@ namespace BlueNote.Dialogs
 
         private void udValue_Leave(object sender, EventArgs e)
         {
-            BlueNoteSettings settings = new BlueNoteSettings();
             // Snaps size down to the nearest step from Minimum; with Increment 1 the remainder is
             // always 0, so this only matters if Increment changes. Example: Minimum 1, Increment
             // 2, Value 6 gives (6-1)%2=1, so 5.

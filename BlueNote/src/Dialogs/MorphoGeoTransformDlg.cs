@@ -37,9 +37,8 @@ namespace BlueNote.Dialogs
             // Load fills the combo box from that list.
             get 
             { 
-                OpType ot = OpType.GetOpType(OpCategory.Elementary, 
+                return OpType.GetOpType(OpCategory.Elementary, 
                     cbOperation.SelectedIndex); 
-                return ot; 
             }
         }
         // ---------------------------------------------------------------------------
