@@ -156,8 +156,6 @@ namespace BlueNote
 			{
 				DocumentHelper.Close((MainFrame)this.MdiParent, this, e);
 			}
-
-			return;
 		}
 
 		private void ImageForm_FormClosed(object sender, FormClosedEventArgs e)

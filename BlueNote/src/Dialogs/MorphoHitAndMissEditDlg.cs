@@ -181,7 +181,7 @@ namespace BlueNote.Dialogs
             if (dlg.ShowDialog() == DialogResult.OK && dlg.IsModified)
             {
                 args.Item = dlg.Strel;
-                _isModified = true; ;
+                _isModified = true;
             }
             else
             {

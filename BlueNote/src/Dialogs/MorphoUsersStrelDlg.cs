@@ -132,7 +132,7 @@ namespace BlueNote.Dialogs
 
         private void _FillStrel(Strel strelinput)
         {
-            Strel srh = default(Strel), srm;
+            Strel srh = null, srm;
             if (_hitandmiss)
                 srh = strelinput;
             else if (strelinput.HitAndMiss)
