@@ -51,7 +51,7 @@ namespace BlueNote.Dialogs
 		{
 			// Plain Enter only; with the dropdown open the combo would otherwise take the key
 			// instead of the accept button.
-			if (e.KeyValue == 13 && !e.Alt && !e.Control && !e.Shift)
+			if (e.KeyValue == (int)Keys.Enter && !e.Alt && !e.Control && !e.Shift)
 			{
 				cmdOK.PerformClick();
 			}

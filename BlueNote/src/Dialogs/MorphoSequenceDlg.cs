@@ -58,7 +58,7 @@ namespace BlueNote.Dialogs
         {
             // Plain Enter (key code 13) accepts the dialog; Enter with any modifier is left to the
             // combo box.
-            if (e.KeyValue == 13 && !e.Alt && !e.Control && !e.Shift)
+            if (e.KeyValue == (int)Keys.Enter && !e.Alt && !e.Control && !e.Shift)
             {
                 cmdOK.PerformClick();
             }
