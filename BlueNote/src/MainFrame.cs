@@ -80,7 +80,7 @@ public class MainFrame : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// GetN's app main frame singleton reference.
+	/// Gets the app main frame singleton reference.
 	/// </summary>
 	public static MainFrame AppFrame {
 		get { return _frame; }
