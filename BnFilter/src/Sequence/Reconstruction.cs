@@ -64,7 +64,7 @@ namespace BnFilter.Sequence
             
             Arithmetic arith = new Arithmetic(temp, _mask, arit);
             arith.Apply(dst);
-            this.RealeaseTemp(temp);
+            this.ReleaseTemp(temp);
         }
     }
 

@@ -225,7 +225,7 @@ namespace BnFilter.Sequence
         }
 
 
-        protected void RealeaseTemp(BnImage img)
+        protected void ReleaseTemp(BnImage img)
         {
             _tmp.Add(img);
         }
