@@ -859,7 +859,7 @@ namespace BlueNote
             BnImage newimg = BnImage.MergeRGB(img1, img2, img3);
             // The merged image takes its extension from the merged format, because the three
             // sources may not share a path.
-            string newname = NameGenerator.AddPostfixToName("merged", "", newimg.Format.Extention);
+            string newname = NameGenerator.AddPostfixToName("merged", "", newimg.Format.Extension);
 
             return this._PlaceImage(newimg, newname, false, true);
         }

@@ -64,7 +64,7 @@ namespace BlueNote
             }
             else
             {
-                _imageName = _gen.GetName(image.Format.Extention);
+                _imageName = _gen.GetName(image.Format.Extension);
             }
             // An image without a path is passed with remember set to true, the same flag AddImage
             // uses, so the holder can treat it like an edit; an image loaded from a path is passed

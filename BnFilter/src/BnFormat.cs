@@ -181,7 +181,7 @@ namespace BnFilter
 			return "";
 		}
 
-		public string Extention { get { return ToString(); } }
+		public string Extension { get { return ToString(); } }
 		public string Name		{ get { return ToString().ToUpper(); } }
 
 		#endregion

@@ -90,8 +90,8 @@ namespace BlueNote.Controls
 
             // The two images get "_fun" and "_deriv" postfixes so they keep distinct names in the
             // image window.
-            string s1 = NameGenerator.AddPostfixToName(_filename, "_fun", BnFormat.Png.Extention);
-            string s2 = NameGenerator.AddPostfixToName(_filename, "_deriv", BnFormat.Png.Extention);
+            string s1 = NameGenerator.AddPostfixToName(_filename, "_fun", BnFormat.Png.Extension);
+            string s2 = NameGenerator.AddPostfixToName(_filename, "_deriv", BnFormat.Png.Extension);
             ImageForm.PlaceImage(image1, s1);
             ImageForm.PlaceImage(image2, s2);
         }

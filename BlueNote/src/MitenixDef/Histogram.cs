@@ -26,7 +26,7 @@ namespace BlueNote.MitenixDef
 			bm.Dispose();
 				
 			ImageForm newf = ImageForm.PlaceImage(img2, Pelrobex.NameGenerator.AddPostfixToName(
-                  f.DocPath, "_hist", BnFormat.Png.Extention));
+                  f.DocPath, "_hist", BnFormat.Png.Extension));
 			MainFrame.AppFrame.UpdateWindowAfterOperation();
 			return newf.ImageWrapper;
 		}
