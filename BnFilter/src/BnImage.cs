@@ -189,7 +189,7 @@ namespace BnFilter
         {
             bool retval = (BnInvoke.SaveImage(_himg, path, (int)format) != 0);
 
-            if (throwOnError && retval == false)
+            if (throwOnError && !retval)
             {
                 throw new BnImageIOException(BnInvoke.GetImageError(_himg));
             }
