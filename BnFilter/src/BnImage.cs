@@ -379,8 +379,8 @@ namespace BnFilter
         public Bitmap GetThumbnail(int width, int height, bool whole)
         {
             // calculating ratios
-            double ratiox = (double)width / (double)this.Width;
-            double ratioy = (double)height / (double)this.Height;
+            double ratiox = (double)width / this.Width;
+            double ratioy = (double)height / this.Height;
             double ratio;
 
             if (whole)

@@ -50,22 +50,22 @@ namespace BnFilter
 
 		Function Red
 		{
-			get { return (_indexr < 0) ? null : (Function) _chart[_indexr]; }
+			get { return (_indexr < 0) ? null : _chart[_indexr]; }
 		}
 
 		Function Green
 		{
-			get { return (_indexg < 0) ? null : (Function) _chart[_indexg]; }
+			get { return (_indexg < 0) ? null : _chart[_indexg]; }
 		}
 
 		Function Blue
 		{
-			get { return (_indexb < 0) ? null : (Function) _chart[_indexb]; }
+			get { return (_indexb < 0) ? null : _chart[_indexb]; }
 		}
 
 		Function Gray
 		{
-			get { return (_indexk < 0) ? null : (Function) _chart[_indexk]; }
+			get { return (_indexk < 0) ? null : _chart[_indexk]; }
 		}
 
 		#endregion

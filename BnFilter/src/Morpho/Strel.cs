@@ -272,8 +272,8 @@ namespace BnFilter.Morpho
 
                 // y1 - y2 equals -cy, which is never zero while radius > 0; a radius of 0 divides
                 // by zero.
-                double a = (double)(x1 - x2) / (double)(y1 - y2);
-                double b = (double)x1 - a * y1;
+                double a = (double)(x1 - x2) / (y1 - y2);
+                double b = x1 - a * y1;
 
                 for (int y = 0; y <= y2; y++)
                 {
@@ -308,8 +308,8 @@ namespace BnFilter.Morpho
                 int y1 = (n < radius) ? 0 : ty - 1;
                 int y2 = cy;
 
-                double a = (double)(y1 - y2) / (double)(x1 - x2);
-                double b = (double)y1 - a * x1;
+                double a = (double)(y1 - y2) / (x1 - x2);
+                double b = y1 - a * x1;
 
                 for (int x = 0; x <= x2; x++)
                 {
@@ -346,7 +346,7 @@ namespace BnFilter.Morpho
 
             // The 0.1415 widening includes border pixels whose centres lie just outside the exact
             // radius, so that a radius of 1 yields a full 3x3 plus shape rather than a lone point.
-            double r2 = (double)radius + 0.1415;
+            double r2 = radius + 0.1415;
             r2 *= r2;
 
             for (int y = 0; y < ty; y++)
