@@ -223,10 +223,7 @@ namespace BnFilter
         {
             int sRGB = BnInvoke.GetPixelColor(_himg, x, y);
 
-            Color color = System.Drawing.Color.FromArgb(sRGB);
-            color = Color.FromArgb(255, color);
-
-            return color;
+            return Color.FromArgb(255, Color.FromArgb(sRGB));
         }
 
 
@@ -554,8 +551,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.FlipH(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.FlipH(this._himg));
             }
         }
 
@@ -568,8 +564,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.FlipV(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.FlipV(this._himg));
             }
         }
 
@@ -582,8 +577,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.Rotate90(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.Rotate90(this._himg));
             }
         }
 
@@ -596,8 +590,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.Rotate180(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.Rotate180(this._himg));
             }
         }
 
@@ -610,8 +603,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.Rotate270(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.Rotate270(this._himg));
             }
         }
 
@@ -624,8 +616,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.Make24b(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.Make24b(this._himg));
             }
         }
 
@@ -638,8 +629,7 @@ namespace BnFilter
             }
             else
             {
-                var hImage = BnInvoke.MakeGray(this._himg);
-                return new BnImage(hImage);
+                return new BnImage(BnInvoke.MakeGray(this._himg));
             }
         }
 

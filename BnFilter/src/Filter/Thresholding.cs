@@ -11,8 +11,7 @@ namespace BnFilter.Filter
         /// </summary>
         internal override BnImage CreateEmptyResult()
         {
-            BnImage retval = new BnImage(_src.Width, _src.Height, 8, _src.Format);
-            return retval;
+            return new BnImage(_src.Width, _src.Height, 8, _src.Format);
         }
 
 
