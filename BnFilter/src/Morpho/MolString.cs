@@ -150,7 +150,7 @@ namespace BnFilter.Morpho
 			p1 = new MolString(_str.Substring(n1 + 1, n2 - n1 - 1));
 			p2 = new MolString(_str.Substring(n2 + 1, n3 - n2 - 1));
 
-			_str = _str.Substring(n3 + 1, -n3 + _str.Length - 1);
+			_str = _str.Substring(n3 + 1, _str.Length - n3 - 1);
 			return Math.Min(p1._str.Length, p2._str.Length);
 		}
 
