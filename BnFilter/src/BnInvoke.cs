@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace BnFilter
 {
     /// <summary>
-    /// bnimaging.dll 함수들을 불러오는 DLL Import 클래스.
+    /// DLL imports of the bnimaging.dll functions.
     /// </summary>
     internal static class BnInvoke
     {

@@ -2,7 +2,7 @@ using System;
 
 namespace BnFilter.Morpho
 {
-    /// <summary>연산 카테고리.</summary>
+    /// <summary>Operation category.</summary>
     /// <remarks>
     /// Grouping used to classify morphology operations by kind. The default struct (0) is
     /// Invalid, and casting to int gives the row of the category tables in OpType and StrelType,
