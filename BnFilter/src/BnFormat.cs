@@ -65,7 +65,7 @@ namespace BnFilter
 
 		#endregion
 
-		#region Interconvertion
+		#region Interconversion
 
 		// BnFormat <-> int
 		public static explicit operator int(BnFormat format)		{ return format._f; }
@@ -107,7 +107,7 @@ namespace BnFilter
 
 		#endregion
 
-		#region Interconvertion by name
+		#region Interconversion by name
 
 		/// <summary>
 		/// Matching is case-insensitive and ignores surrounding spaces and one leading dot, so
@@ -150,7 +150,7 @@ namespace BnFilter
 
 		#endregion
 
-		#region Interconvertion to extension or name
+		#region Interconversion to extension or name
 
 		/// <summary>
 		/// Where a format has two extensions, the shorter one is returned, so Jpeg gives "jpg" and

@@ -19,7 +19,7 @@ namespace BnFilter.Filter
 
 		private int _at;
 
-		#region Construcrion
+		#region Construction
 
 		private ArithmeticType(int at)
 		{

@@ -363,7 +363,7 @@ namespace BnFilter.Morpho
         }
 
         /// <summary>
-        /// Splits composite structure element into 'hit' and 'miss' compontents
+        /// Splits composite structure element into 'hit' and 'miss' components
         /// </summary>
         /// <param name="hit">element of objects to be found</param>
         /// <param name="miss">element of objects to be missed</param>

@@ -17,7 +17,7 @@ namespace BnFilter.Morpho
 
 		private int _el;
 
-		#region Construcrion
+		#region Construction
 
 		private StrelType(int el)
 		{
