@@ -15,7 +15,7 @@ namespace BnFilter
         /// </summary>
         [DllImport("bnimaging.dll")] public static extern IntPtr NewImage();
         [DllImport("bnimaging.dll")] public static extern IntPtr CloneImage(IntPtr himg);
-        [DllImport("bnimaging.dll")] public static extern IntPtr CloneEmpty(IntPtr _himg);
+        [DllImport("bnimaging.dll")] public static extern IntPtr CloneEmpty(IntPtr himg);
         [DllImport("bnimaging.dll")] public static extern IntPtr CreateImage(int width, int height, int bpp, int format);
         [DllImport("bnimaging.dll")] public static extern void SetGrayPalette(IntPtr himg);
         /// <summary>
