@@ -126,7 +126,7 @@ namespace BlueNote.Dialogs
 
 		internal OpType _Operation
 		{
-            get { return OpType.GetOpType(OpCategory.Morpho, cbOperation.SelectedIndex);}
+            get { return OpType.GetOpType(OpCategory.Elementary, cbOperation.SelectedIndex);}
         }
 
 		#endregion
@@ -138,7 +138,7 @@ namespace BlueNote.Dialogs
         {
             BlueNoteSettings settings = new BlueNoteSettings();
 
-            cbOperation.Items.AddRange(OpType.GetNames(OpCategory.Morpho));
+            cbOperation.Items.AddRange(OpType.GetNames(OpCategory.Elementary));
             // The stored index must fall within the current morpho operation list, or setting it
             // throws.
             cbOperation.SelectedIndex = settings.ReconstructionDlg_Op;

@@ -35,10 +35,10 @@ namespace BlueNote.Dialogs
             get
             {
                 // Hit-and-miss mode always reports HitAndMiss; otherwise the index chosen in the
-                // combo box is mapped within the Erosion category.
+                // combo box is mapped within the Elementary category.
                 if (_hitandmiss)
                     return OpType.HitAndMiss;
-                else return OpType.GetOpType(OpCategory.Erosion, cbOperation.SelectedIndex);
+                else return OpType.GetOpType(OpCategory.Elementary, cbOperation.SelectedIndex);
             }
         }
 
@@ -93,7 +93,7 @@ namespace BlueNote.Dialogs
                 cmdHit.Visible = false;
                 cmdMiss.Visible = false;
 
-                cbOperation.Items.AddRange(OpType.GetNames(OpCategory.Erosion));
+                cbOperation.Items.AddRange(OpType.GetNames(OpCategory.Elementary));
                 // Selects the remembered operation index, which must be a valid position in the
                 // name list added just above.
                 cbOperation.SelectedIndex = settings.MorphoStrelDlg_Op;

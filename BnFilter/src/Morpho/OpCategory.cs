@@ -23,11 +23,6 @@ namespace BnFilter.Morpho
         public static readonly OpCategory ElementaryMulti   = new OpCategory(8);
         public static readonly OpCategory FiltersMulti      = new OpCategory(9);
 
-        // Older names of the two-entry category (Erosion, Dilation).
-        public static readonly OpCategory Fundamental   = Elementary;
-        public static readonly OpCategory Morpho        = Elementary;
-        public static readonly OpCategory Erosion       = Elementary;
-
         int _cat;
 
         private OpCategory(int cat)
