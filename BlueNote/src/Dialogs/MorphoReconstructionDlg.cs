@@ -218,8 +218,8 @@ namespace BlueNote.Dialogs
                     ctrlImagePreview.SetCurrent(_reconstr.Current);
                     // Limits both curves to the steps computed so far, from Min up to the current
                     // index.
-                    _reconstr.Function.SetDrawingRange(_reconstr.Min, _reconstr.Ind);
-                    _reconstr.Derivative.SetDrawingRange(_reconstr.Min, _reconstr.Ind);
+                    _reconstr.Function.SetDrawingRange(_reconstr.Min, _reconstr.Index);
+                    _reconstr.Derivative.SetDrawingRange(_reconstr.Min, _reconstr.Index);
 
                     Refresh();
                     ctrlChartPanel.UpdateControl();

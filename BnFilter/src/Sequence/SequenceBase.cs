@@ -37,7 +37,6 @@ namespace BnFilter.Sequence
 
         public int Min { get { return _min; } }
         public int Max { get { return _max; } }
-        public int Ind { get { return _ind; } }
         public int Index { get { return _ind; } }
 
         /// <summary>
